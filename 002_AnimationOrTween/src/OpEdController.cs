@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class OpEdController : MonoBehaviour {
+	public GameObject goButtonNext;
+	public GameObject goIllust;//イベントスチル
+
+	/// <summary>
+	/// Not assigned in Awake or Start, so it must be set elsewhere before Start reads it.
+	/// </summary>
+	protected UISprite IllustSprite;//文字差し替え用
+	protected GameObject masterObj;//演出用マスターオブジェクト
+	protected GameManager gameManagerObj;//ゲームマネージャー
+
+
+	void Awake() {
+		// 各スクプリトをコンポーネント
+		gameManagerObj = this.gameObject.GetComponent<GameManager>();
+	}
+	
+	void Update () {
+
+	}
+
+
+	void Start () {
+
+		// Checked in this order, so if several ending flags are set the first match wins: bad,
+		// then normal 1, normal 2, true.
+		if (GameinfoScript.bBadEndFlg) {
+			AudioMng.instance.playBGM("asBadEndSE");
+			IllustSprite.spriteName = "Text_EndBad";
+		}else if (GameinfoScript.bNomalEnd1Flg) {
+			AudioMng.instance.playBGM("asNormalEndSE");
+			IllustSprite.spriteName = "Text_EndNormal1";
+		}else if (GameinfoScript.bNomalEnd2Flg) {
+			AudioMng.instance.playBGM("asNormalEndSE");
+			IllustSprite.spriteName = "Text_EndNormal2";
+		}else if (GameinfoScript.bTrueEndFlg) {
+			AudioMng.instance.playBGM("asTrueEndSE");
+			IllustSprite.spriteName = "Text_EndTrue";
+		}else {
+			AudioMng.instance.playBGM("asOpeningSE");
+		}
+	}
+}
