@@ -1,0 +1,44 @@
+// Test helper: a new start of the game through the host, as a fresh run of the program would
+// be, with the commands' output kept for reading.
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play
+{
+	public readonly StringWriter Output = new StringWriter();
+	public readonly Host Host;
+
+	public Play(int clearedStages = 0)
+	{
+		Player.output = Output;
+		GameinfoScript.challengeStageNum = 1;
+		GameinfoScript.bBadEndFlg = GameinfoScript.bNomalEnd1Flg = GameinfoScript.bNomalEnd2Flg = GameinfoScript.bTrueEndFlg = false;
+		BtnActController.itapCnt = 0;
+		BtnActController.resHelpPanel = null;
+		Host = new Host();
+		if (clearedStages > 0) PlayerPrefs.SetInt("ClearFlg", clearedStages);
+	}
+
+	/// <summary>Runs command lines, and fails on any exception or error the engine reported.</summary>
+	public Play Run(params string[] lines)
+	{
+		foreach (string line in lines.SelectMany(l => l.Split('\n'))) Host.Run(line);
+		Assert.Empty(Player.errors);
+		return this;
+	}
+
+	public GameObject Find(string path)
+	{
+		Transform t = Host.Root.transform;
+		foreach (string part in path.Split('/')) { t = t.FindChild(part); if (t == null) return null; }
+		return t.gameObject;
+	}
+
+	public string Sprite(string path) { return Find(path).GetComponent<UISprite>().spriteName; }
+
+	public T Script<T>() where T : Component { return Host.Root.GetComponent<T>(); }
+}
