@@ -69,7 +69,7 @@ public class Host
 		for (Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(all | BindingFlags.DeclaredOnly))
 			{
-				bool serialized = f.IsPublic ? !f.Attributes.HasFlag(FieldAttributes.NotSerialized) && !f.IsDefined(typeof(HideInInspector))
+				bool serialized = f.IsPublic ? !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsDefined(typeof(HideInInspector))
 					: f.IsDefined(typeof(SerializeField));
 				if (!serialized || assignedByCode.Contains(f.Name) || f.GetValue(mb) != null) continue;
 				if (f.Name == "goMngBoj") f.SetValue(mb, Root);
