@@ -31,6 +31,18 @@ public class Play
 		return this;
 	}
 
+	/// <summary>Runs a command file of tests/runs.</summary>
+	public Play RunFile(string name)
+	{
+		return Run(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "runs", name)));
+	}
+
+	/// <summary>A stage started from the title, the stages before it cleared.</summary>
+	public static Play Stage(int stage)
+	{
+		return new Play(stage - 1).Run("send gameSceneMove", "wait 1");
+	}
+
 	public GameObject Find(string path)
 	{
 		Transform t = Host.Root.transform;
