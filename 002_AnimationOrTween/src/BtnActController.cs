@@ -134,5 +134,6 @@ public class BtnActController : MonoBehaviour {
 		Destroy((GameObject)resHelpPanel);
 		resHelpPanel = null;
 		Resources.UnloadUnusedAssets();
+		itapCnt = 0;
 	}
 }

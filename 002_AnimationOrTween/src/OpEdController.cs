@@ -4,10 +4,8 @@ public class OpEdController : MonoBehaviour {
 	public GameObject goButtonNext;
 	public GameObject goIllust;//イベントスチル
 
-	/// <summary>
-	/// Not assigned in Awake or Start, so it must be set elsewhere before Start reads it.
-	/// </summary>
 	protected UISprite IllustSprite;//文字差し替え用
+	protected UIButtonMessage uibmButtonNext;//次へボタン
 	protected GameObject masterObj;//演出用マスターオブジェクト
 	protected GameManager gameManagerObj;//ゲームマネージャー
 
@@ -15,6 +13,8 @@ public class OpEdController : MonoBehaviour {
 	void Awake() {
 		// 各スクプリトをコンポーネント
 		gameManagerObj = this.gameObject.GetComponent<GameManager>();
+		IllustSprite = (UISprite)goIllust.GetComponent("UISprite");
+		uibmButtonNext = (UIButtonMessage)goButtonNext.GetComponent("UIButtonMessage");
 	}
 	
 	void Update () {
@@ -25,7 +25,8 @@ public class OpEdController : MonoBehaviour {
 	void Start () {
 
 		// Checked in this order, so if several ending flags are set the first match wins: bad,
-		// then normal 1, normal 2, true.
+		// then normal 1, normal 2, true. After an ending the next button goes to the clear screen.
+		uibmButtonNext.functionName = "clearSceneMove";
 		if (GameinfoScript.bBadEndFlg) {
 			AudioMng.instance.playBGM("asBadEndSE");
 			IllustSprite.spriteName = "Text_EndBad";
@@ -40,6 +41,11 @@ public class OpEdController : MonoBehaviour {
 			IllustSprite.spriteName = "Text_EndTrue";
 		}else {
 			AudioMng.instance.playBGM("asOpeningSE");
+			uibmButtonNext.functionName = "nextStageMove";
 		}
+	}
+
+	public void clearSceneMove() {
+		Application.LoadLevel("ClearScene");
 	}
 }

@@ -550,7 +550,7 @@ public class TalkingFrameManager : MonoBehaviour {
 		
 		// 最大値を超えない様に調整
 		if( (gameManagerObj.iHintMaxPage + iHintTxtIndex) <=  gameManagerObj.iHintStartIndex ) {
-			gameManagerObj.iHintStartIndex = gameManagerObj.iHintMaxPage - 1;
+			gameManagerObj.iHintStartIndex = gameManagerObj.iHintMaxPage + iHintTxtIndex - 1;
 			return;
 		}
 		
@@ -562,7 +562,7 @@ public class TalkingFrameManager : MonoBehaviour {
 		
 		// 定位置を超えない様に調整
 		if( gameManagerObj.iHintStartIndex < iHintTxtIndex ) {
-			gameManagerObj.iHintStartIndex = 1 ;
+			gameManagerObj.iHintStartIndex = iHintTxtIndex ;
 			return;
 		}
 

@@ -9,7 +9,12 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string objectName;
+		public string name
+		{
+			get { return this is Component ? ((Component)this).gameObject.name : objectName; }
+			set { if (this is Component) ((Component)this).gameObject.name = value; else objectName = value; }
+		}
 		internal bool destroyed;
 
 		public static implicit operator bool(Object o) { return !IsNull(o); }
@@ -206,7 +211,6 @@ namespace UnityEngine
 		// Copies the original's fields; references into the copied tree point at the copies.
 		internal void RemapFields(object original, Dictionary<object, object> map)
 		{
-			name = ((Component)original).name;
 			for (Type t = GetType(); t != typeof(Component) && t != null; t = t.BaseType)
 				foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
 				{
