@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Stage03Tests
+{
+	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
+
+	[Fact]
+	public void StageThreePlaysFromItsStartToItsClear()
+	{
+		var play = Play.Stage(3).RunFile("stage03.txt");
+		Assert.Equal("ClearScene", play.Host.SceneName);
+		Assert.Equal(3, PlayerPrefs.GetInt("ClearFlg"));
+	}
+
+	[Fact]
+	public void OneHalfAloneNeitherCombinesNorOpensTheExit()
+	{
+		// Both halves held, up to the combine of the command file.
+		string[] upToCombine = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "runs", "stage03.txt"))
+			.TakeWhile(l => l != "send itemChoiceOn 1 Item1").ToArray();
+		var play = Play.Stage(3).Run(upToCombine);
+		var gm = play.Script<GameManager>();
+
+		// The left half zoomed with no other half chosen: a tap on it combines nothing.
+		play.Run("send itemChoiceOn 1 Item1", "send zoomStartClick 1 Item1", "send coalescenceCrystal");
+		Assert.False(gm.item3GetFlg);
+		Assert.True(gm.item1IconObj != null);
+
+		// The exit with a half chosen: locked, no clear.
+		play.Run("send zoomEndClick 1 Item1", "send footerViewChangeClick 4", "send footerViewChangeClick 5",
+			"send footerViewChangeClick 6", "send itemChoiceOn 1 Item1", "send view6DoorClick", "wait 4.2");
+		Assert.False(gm.bStageClearFlg);
+		Assert.Equal("Common row 9", Talk(play));
+		Assert.Equal(2, PlayerPrefs.GetInt("ClearFlg"));
+	}
+}

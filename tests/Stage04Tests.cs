@@ -1,0 +1,55 @@
+using UnityEngine;
+using Xunit;
+
+public class Stage04Tests
+{
+	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
+
+	// Whether view 1's panel holds the object (read through its children: FindChild on a placeholder makes one).
+	static bool InView(Play play, string name)
+	{
+		Transform view = play.Find("goUIPanel/View1").transform;
+		for (int i = 0; i < view.childCount; i++) if (view.GetChild(i).gameObject.name == name) return true;
+		return false;
+	}
+
+	[Fact]
+	public void StageFourPlaysFromItsStartToItsClear()
+	{
+		var play = Play.Stage(4).RunFile("stage04.txt");
+		Assert.Equal("ClearScene", play.Host.SceneName);
+		Assert.Equal(4, PlayerPrefs.GetInt("ClearFlg"));
+	}
+
+	[Fact]
+	public void TheCurtainCountsOnlyTapsAfterTheLastOnesMotion()
+	{
+		var play = Play.Stage(4).Run("send footerViewChangeClick 7", "send footerViewChangeClick 6",
+			"send curtainClick", "send curtainClick", "send curtainClick", "wait 0.7");
+		Assert.False(InView(play, "goBlueCrystalPrefab(Clone)"));
+		play.Run("send curtainClick", "wait 0.7", "send curtainClick", "wait 0.7");
+		Assert.True(InView(play, "goBlueCrystalPrefab(Clone)"));
+	}
+
+	[Fact]
+	public void NicsBranchReachesTheYellowCrystalOnlyLong_AndNoHoleTakesIt()
+	{
+		var play = Play.Stage(4).Run("send footerViewChangeClick 6", "send footerViewChangeClick 5",
+			"send yellowCrystalClick", "send FrameTapSolo Stg04", "send footerViewChangeClick 6", "send footerViewChangeClick 7",
+			"send footerViewChangeClick 1", "send talkNics", "send FrameTap", "send FrameTap", "send FrameTap");
+		var gm = play.Script<GameManager>();
+		Assert.True(gm.item6GetFlg);
+
+		// The branch as it is (slot 1) is still too short.
+		play.Run("send footerViewChangeClick 7", "send footerViewChangeClick 6", "send footerViewChangeClick 5",
+			"send itemChoiceOn 1 Item6", "send yellowCrystalClick");
+		Assert.Equal("Stg04 row 5", Talk(play));
+		Assert.True(InView(play, "goYellowCrystalPrefab(Clone)"));
+
+		// A hole of the queen shelf refuses the branch.
+		play.Run("send FrameTapSolo Stg04", "send footerViewChangeClick 4", "send footerViewChangeClick 3",
+			"send zoomStartClick 1 QueenUnder", "send itemChoiceOn 1 Item6", "send centerHoleClick");
+		Assert.Equal("Stg04 row 2", Talk(play));
+		Assert.True(gm.bLockOnQueenLockFlg);
+	}
+}
