@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Stage05Tests
+{
+	static string Times(int n, string line) { return string.Join("\n", Enumerable.Repeat(line, n)); }
+
+	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
+
+	[Fact]
+	public void StageFiveIsPlayedFromItsStartToItsClear()
+	{
+		var play = Play.Stage(5).RunFile("stage05.txt");
+		Assert.Equal("ClearScene", play.Host.SceneName);
+		Assert.Equal(5, PlayerPrefs.GetInt("ClearFlg"));
+	}
+
+	[Fact]
+	public void TheShelvesOpenOnlyWhenBothDialsAreRightAsATopZoomCloses()
+	{
+		var play = Play.Stage(5).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3",
+			"send zoomStartClick 1 AngelTop", Times(3, "send angelCrystalClick"), "send zoomEndClick 1 AngelTop",
+			"send zoomStartClick 1 DevilTop", Times(5, "send devilCrystalClick"), "send zoomEndClick 1 DevilTop",
+			"send zoomStartClick 1 AngelUnder", "send angelShelfClick Open");
+		Assert.Equal("Common row 14", Talk(play));
+		Assert.Equal("asDoorLockSE", AudioSource.lastSound);
+
+		var manager = play.Script<GameManager>();
+		play.Run("send FrameTapSolo Common", "send zoomEndClick 1 AngelUnder", "send zoomStartClick 1 DevilTop", "send devilCrystalClick");
+		Assert.True(manager.bLockOnAngelLockFlg);
+		play.Run("send zoomEndClick 1 DevilTop");
+		Assert.False(manager.bLockOnAngelLockFlg || manager.bLockOnDevilLockFlg);
+		Assert.Equal("asShineSE", AudioSource.lastSound);
+	}
+
+	[Fact]
+	public void OnlyTheJoinedKeyOpensThePoleAndAnIceKeyBreaksInIt()
+	{
+		string run = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "runs", "stage05.txt"));
+		var play = Play.Stage(5).Run(run.Substring(0, run.IndexOf("# The two halves")));
+		var manager = play.Script<GameManager>();
+		play.Run("send itemChoiceOn 1 Item5", "send zoomStartClick 1 Item5", "send createKey", "send zoomEndClick 1 Item5");
+		Assert.Equal("Iconitem_stg5_Key1", manager.uisItem5Icon.spriteName);
+
+		play.Run("send footerViewChangeClick 2", "send footerViewChangeClick 1", "send itemGet Item1",
+			"send footerViewChangeClick 2", "send zoomStartClick 1 Pole", "send itemChoiceOn 1 Item5", "send keyHoleClick");
+		Assert.True(manager.bView2PoleLockFlg);
+		play.Run("send itemChoiceOn 3 Item1", "send keyHoleClick");
+		Assert.Equal("item_stg5_IceKeyBreak", manager.uisZmItem1Img.spriteName);
+		Assert.Equal("asBreakSE", AudioSource.lastSound);
+		Assert.True(manager.bView2PoleLockFlg);
+	}
+}
