@@ -139,7 +139,11 @@ public class Host
 		Transform t = Root.transform;
 		foreach (string part in path.Split('/'))
 		{
-			Transform next = t.FindChild(part);
+			// NAME[k]: the k-th child of that name, where several share it.
+			int open = part.EndsWith("]") ? part.LastIndexOf('[') : -1, k;
+			Transform next = open > 0 && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out k)
+				? Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.name == part.Substring(0, open)).Skip(k - 1).FirstOrDefault()
+				: t.FindChild(part);
 			if (next == null && !make) { Player.output.WriteLine("? no object " + path); return null; }
 			t = next ?? Player.Placeholder(part, t).transform;
 		}
