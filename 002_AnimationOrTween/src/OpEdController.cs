@@ -4,9 +4,6 @@ public class OpEdController : MonoBehaviour {
 	public GameObject goButtonNext;
 	public GameObject goIllust;//イベントスチル
 
-	/// <summary>
-	/// Not assigned in Awake or Start, so it must be set elsewhere before Start reads it.
-	/// </summary>
 	protected UISprite IllustSprite;//文字差し替え用
 	protected GameObject masterObj;//演出用マスターオブジェクト
 	protected GameManager gameManagerObj;//ゲームマネージャー
@@ -15,6 +12,7 @@ public class OpEdController : MonoBehaviour {
 	void Awake() {
 		// 各スクプリトをコンポーネント
 		gameManagerObj = this.gameObject.GetComponent<GameManager>();
+		IllustSprite = (UISprite)goIllust.GetComponent("UISprite");
 	}
 	
 	void Update () {

@@ -197,12 +197,13 @@ public class Stage10 : MonoBehaviour {
         // that, Update starts the next cycle until bCountDownStartFlg is cleared.
         for (int i = 0; i <= 3; i++){
 			// doorClick and queenClick destroy goBackRed while this loop may be waiting. Unity's
-			// destroyed-object check ends the cycle here instead of touching a dead object.
+			// destroyed-object check after each wait ends the cycle instead of touching a dead object.
 			if (!goBackRed) {
 				yield break;
 			}
 			goBackRed.SetActive(true);
             yield return new WaitForSeconds(0.5F);
+			if (!goBackRed) yield break;
             goBackRed.SetActive(false);
             yield return new WaitForSeconds (0.5F);
         }
