@@ -214,7 +214,7 @@ namespace UnityEngine
 			for (Type t = GetType(); t != typeof(Component) && t != null; t = t.BaseType)
 				foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
 				{
-					if (t == typeof(Transform)) continue;
+					if (t == typeof(Transform) || t == typeof(MonoBehaviour)) continue;
 					object v = f.GetValue(original);
 					object mapped;
 					f.SetValue(this, v != null && map.TryGetValue(v, out mapped) ? mapped : v);
