@@ -583,7 +583,7 @@ public class Stage8 : MonoBehaviour
     private void createHummer() {
         // Combining needs one part zoomed and the other part selected; bHummerHaveFlg marks that
         // the hammer is already made.
-        if ((bItem3ZoomFlg && gameManagerObj.bItem5ChoiceFlg) || (bItem5ZoomFlg && gameManagerObj.bItem3ChoiceFlg) && !bHummerHaveFlg) {
+        if (((bItem3ZoomFlg && gameManagerObj.bItem5ChoiceFlg) || (bItem5ZoomFlg && gameManagerObj.bItem3ChoiceFlg)) && !bHummerHaveFlg) {
             string[] _argumentArr;
             if (bItem3ZoomFlg) {
                 _argumentArr= new string[]{"1","Item3"};

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Stage07Tests
+{
+	// Whether the zoom panel shows an object of that name (a placeholder's FindChild would make one).
+	static bool Zoomed(Play play, string name)
+	{
+		Transform zoom = play.Find("goPanelZoom").transform;
+		return Enumerable.Range(0, zoom.childCount).Any(i => zoom.GetChild(i).gameObject.name == name && zoom.GetChild(i).gameObject.activeSelf);
+	}
+
+	static string[] Tile(int n, string tag = " Puzzle")
+	{
+		return new[] { "tap goPanelZoom/ZmPuzzle(Clone)/Puzzle" + n + tag, "send puzzleTap " + n };
+	}
+
+	[Fact]
+	public void StageSevenPlaysFromItsStartToItsClear()
+	{
+		var play = Play.Stage(7).RunFile("stage07.txt");
+		Assert.Equal("ClearScene", play.Host.SceneName);
+		Assert.Equal(7, PlayerPrefs.GetInt("ClearFlg"));
+	}
+
+	[Fact]
+	public void TheThroneAndTheMirrorWaitForTheLightPuzzle()
+	{
+		// Before the puzzle: the throne stays shut, a touch off the tiles lights nothing, the
+		// diary without the mirror shows no letters.
+		var play = Play.Stage(7).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3", "send footerViewChangeClick 4",
+			"send zoomStartClick 1 Throne", "send chairClick Open");
+		Assert.False(Zoomed(play, "ZmChairOpen(Clone)"));
+		play.Run("send zoomEndClick 1 Throne", "send zoomStartClick 1 PoleLeft").Run(Tile(1, ""));
+		Assert.Null(play.Sprite("goPanelZoom/ZmPuzzle(Clone)/Puzzle2"));
+		play.Run("send zoomEndClick 1 PoleLeft", "send footerViewChangeClick 5", "send hintClick");
+		Assert.False(Zoomed(play, "ZmHintMirror(Clone)"));
+
+		// Tiles 1, 7, 10, 16 light all sixteen; the throne gives the mirror; with it the diary
+		// shows the letters.
+		string[] upToHint = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "runs", "stage07.txt"))
+			.TakeWhile(l => l != "send zoomEndClick 1 HintMirror").ToArray();
+		play = Play.Stage(7).Run(upToHint);
+		Assert.True(play.Script<GameManager>().item1GetFlg);
+		Assert.True(Zoomed(play, "ZmHintMirror(Clone)"));
+	}
+
+	[Fact]
+	public void ThePoleOpensOnlyToTheLettersEOXH()
+	{
+		var play = Play.Stage(7).Run("send footerViewChangeClick 2", "send zoomStartClick 1 Pole", "send poleClick Open");
+		var gm = play.Script<GameManager>();
+		Assert.Equal("asDoorLockSE", AudioSource.lastSound);
+
+		// E O X G: one letter short.
+		play.Run(Enumerable.Repeat("send inputLockPanel 1 down", 4).Concat(Enumerable.Repeat("send inputLockPanel 2 down", 14))
+			.Concat(Enumerable.Repeat("send inputLockPanel 3 down", 23)).Concat(Enumerable.Repeat("send inputLockPanel 4 down", 6)).ToArray());
+		Assert.True(gm.bView2PoleLockFlg);
+		Assert.False(Zoomed(play, "SnowCrystal(Clone)"));
+
+		play.Run("send inputLockPanel 4 down");
+		Assert.False(gm.bView2PoleLockFlg);
+		Assert.True(Zoomed(play, "SnowCrystal(Clone)"));
+	}
+}
