@@ -11,12 +11,12 @@ public class DialogueTests
 	public void AStageOpensWithItsTalkWhichClosesIntoItsEndHook()
 	{
 		var play = Play.Stage(1).Run("send nextStageMove", "wait 1");
-		Assert.Equal("Stg01 row 11", SharedJobsTests.Text(play));
+		Assert.Equal("Stg01 row 11", play.Talk());
 		Assert.Equal(0.4f, Header(play).r);
 		play.Run("tap goUIPanel/FooterSerif(Clone)/FooterBtn");
 		Assert.Equal(1f, Header(play).r);
-		Assert.False(SharedJobsTests.Shown(play, "goUIPanel", "goSerifPrefab(Clone)"));
-		Assert.True(SharedJobsTests.Shown(play, "goUIPanel", "HelpPanel(Clone)"));
+		Assert.False(play.Shown("goUIPanel", "goSerifPrefab(Clone)"));
+		Assert.True(play.Shown("goUIPanel", "HelpPanel(Clone)"));
 	}
 
 	[Fact]
@@ -44,18 +44,18 @@ public class DialogueTests
 		play.Run("send moveHintPage Plus");
 		Assert.True(play.Find("goUIPanel/Hint(Clone)/Img").activeSelf);
 		play.Run("send delHintObj", "send zoomStartClick 1 Pole", "send callHint");
-		Assert.False(SharedJobsTests.Shown(play, "goUIPanel", "Hint(Clone)"));
+		Assert.False(play.Shown("goUIPanel", "Hint(Clone)"));
 	}
 
 	[Fact]
 	public void TheHelpWindowTurnsItsPageAndCloses()
 	{
 		var play = Play.Stage(3).Run("send showHelp");
-		Assert.True(SharedJobsTests.Shown(play, "goUIPanel", "HelpPanel(Clone)"));
+		Assert.True(play.Shown("goUIPanel", "HelpPanel(Clone)"));
 		play.Run("tap goUIPanel/FooterSerif(Clone)/FooterBtn");
 		Assert.Equal("Top_Help2", play.Sprite("goUIPanel/HelpPanel(Clone)"));
 		play.Run("tap goUIPanel/FooterSerif(Clone)/FooterBtn");
-		Assert.False(SharedJobsTests.Shown(play, "goUIPanel", "HelpPanel(Clone)"));
+		Assert.False(play.Shown("goUIPanel", "HelpPanel(Clone)"));
 		Assert.True(play.Find("goFooter").activeSelf);
 	}
 }

@@ -31,10 +31,22 @@ public class Play
 		return this;
 	}
 
-	/// <summary>Runs a command file of tests/runs.</summary>
-	public Play RunFile(string name)
+	/// <summary>Runs a command file of tests/runs, or its lines before the line given.</summary>
+	public Play RunFile(string name, string until = null)
 	{
-		return Run(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "runs", name)));
+		return Run(File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "runs", name)).TakeWhile(l => l != until).ToArray());
+	}
+
+	public static string Times(int n, string line) { return string.Join("\n", Enumerable.Repeat(line, n)); }
+
+	/// <summary>The open talk's text.</summary>
+	public string Talk() { return Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
+
+	/// <summary>Whether PATH shows an active child NAME (Find would make a missing one on a placeholder).</summary>
+	public bool Shown(string path, string name)
+	{
+		Transform t = Find(path).transform;
+		return Enumerable.Range(0, t.childCount).Select(t.GetChild).Any(c => c.name == name && c.gameObject.activeSelf);
 	}
 
 	/// <summary>A stage started from the title, the stages before it cleared.</summary>

@@ -6,20 +6,6 @@ using Xunit;
 
 public class SharedJobsTests
 {
-	public static string Text(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
-
-	/// <summary>Whether PATH shows an active child NAME (Play.Find would make a missing one on a placeholder).</summary>
-	public static bool Shown(Play play, string path, string name)
-	{
-		Transform t = play.Find(path).transform;
-		for (int i = 0; i < t.childCount; i++)
-		{
-			GameObject go = t.GetChild(i).gameObject;
-			if (go && go.name == name && go.activeSelf) return true;
-		}
-		return false;
-	}
-
 	[Fact]
 	public void TheFooterArrowsRingThroughTheViews()
 	{
@@ -37,11 +23,11 @@ public class SharedJobsTests
 		Assert.Equal("item_stg2_PeaceL_Front", play.Sprite("goPanelZoom/ZmItem1(Clone)"));
 		play.Run("send itemGet Item3", "send itemChoiceOn 1 Item3");
 		Assert.Equal("Iconitem_stg2_PeaceL_Front", play.Sprite("goHeaderItemBox/ItemIcon(Clone)"));
-		Assert.True(Shown(play, "goHeaderItemBox", "ItemChoiceBg(Clone)"));
+		Assert.True(play.Shown("goHeaderItemBox", "ItemChoiceBg(Clone)"));
 		play.Run("send footerViewChangeClick 4", "send zoomStartClick 1 Puzzle");
-		Assert.True(Shown(play, "goPanelZoom", "ZmPuzzle(Clone)"));
+		Assert.True(play.Shown("goPanelZoom", "ZmPuzzle(Clone)"));
 		play.Run("tap goPanelZoom/ZmPuzzle(Clone)/Puzzle7 Puzzle", "send puzzleTap 7");
-		Assert.False(Shown(play, "goHeaderItemBox", "ItemIcon(Clone)"));
+		Assert.False(play.Shown("goHeaderItemBox", "ItemIcon(Clone)"));
 		Assert.Equal("asItemGetSE", AudioSource.lastSound);
 	}
 
@@ -52,10 +38,10 @@ public class SharedJobsTests
 		foreach (var (dial, times) in new[] { (1, 7), (2, 5), (3, 4), (4, 8) })
 			for (int i = 0; i < times; i++) play.Run("send inputLockLeftPanel " + dial + " down");
 		play.Run("send devilShelfClick Open");
-		Assert.Equal("Common row 14", Text(play));
+		Assert.Equal("Common row 14", play.Talk());
 		Assert.NotEqual("bg3_ZmShelfOpen", play.Sprite("goPanelZoom/ZmDevilUnder(Clone)/Cover"));
 		play.Run("send FrameTapSolo Common", "send inputLockLeftPanel 4 down");
-		Assert.Equal("Common row 15", Text(play));
+		Assert.Equal("Common row 15", play.Talk());
 		Assert.Equal("bg3_ZmShelfOpen", play.Sprite("goPanelZoom/ZmDevilUnder(Clone)/Cover"));
 	}
 
@@ -63,27 +49,26 @@ public class SharedJobsTests
 	public void AGalleryCardIsKeptInPlayerPrefs()
 	{
 		var play = Play.Stage(1).Run(Stage01Tests.Opening).Run("send zoomStartClick 1 Bag");
-		Assert.True(Shown(play, "goPanelZoom", "GalleryCard(Clone)"));
+		Assert.True(play.Shown("goPanelZoom", "GalleryCard(Clone)"));
 		play.Run("send galleryZm 1", "tap goUIPanel/GalleryGet(Clone)/Img");
 		Assert.Equal(1, PlayerPrefs.GetInt("iGalleryNo01"));
 		play.Run("send zoomEndClick 1 Bag", "send zoomStartClick 1 Bag");
-		Assert.False(Shown(play, "goPanelZoom", "GalleryCard(Clone)"));
+		Assert.False(play.Shown("goPanelZoom", "GalleryCard(Clone)"));
 	}
 
 	[Fact]
 	public void TheCrystalOpensTheDoorWithItsEffect()
 	{
-		string[] way = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "runs", "stage02.txt"));
-		var play = Play.Stage(2).Run(way.TakeWhile(l => l != "send itemChoiceOn 1 Item4").ToArray());
+		var play = Play.Stage(2).RunFile("stage02.txt", "send itemChoiceOn 1 Item4");
 		play.Run("send view6DoorClick");
-		Assert.Equal("Common row 9", Text(play));
-		Assert.False(Shown(play, "goUIPanel", "White(Clone)"));
+		Assert.Equal("Common row 9", play.Talk());
+		Assert.False(play.Shown("goUIPanel", "White(Clone)"));
 		play.Run("send FrameTapSolo Common", "send itemChoiceOn 1 Item4", "send view6DoorClick", "wait 1.5");
 		foreach (string effect in new[] { "CrystalShine(Clone)", "Kira(Clone)", "Prticle_kirara(Clone)", "goSnowCrystalPrefab(Clone)" })
-			Assert.True(Shown(play, "goUIPanel/View1", effect));
+			Assert.True(play.Shown("goUIPanel/View1", effect));
 		play.Run("wait 2.6");
-		Assert.Equal("Stg02 row 10", Text(play));
-		Assert.False(Shown(play, "goUIPanel/View1", "Kira(Clone)"));
+		Assert.Equal("Stg02 row 10", play.Talk());
+		Assert.False(play.Shown("goUIPanel/View1", "Kira(Clone)"));
 	}
 
 	[Fact]

@@ -23,14 +23,14 @@ public class Stage01Tests
 			"send footerViewChangeClick 3", "send footerViewChangeClick 4", "send footerViewChangeClick 5");
 		// The hat before the head, and the snow ball before it is rolled, are refused (talk 1).
 		play.Run("send itemChoiceOn 1 Item2", "send createSnowMan");
-		Assert.False(SharedJobsTests.Shown(play, "goUIPanel/View1", "SnowManHat(Clone)"));
-		Assert.Equal("Stg01 row 1", SharedJobsTests.Text(play));
+		Assert.False(play.Shown("goUIPanel/View1", "SnowManHat(Clone)"));
+		Assert.Equal("Stg01 row 1", play.Talk());
 		play.Run("send FrameTapSolo Stg01", "send itemChoiceOn 2 Item3", "send createSnowMan", "send FrameTapSolo Stg01");
-		Assert.False(SharedJobsTests.Shown(play, "goUIPanel/View1", "SnowManHead(Clone)"));
+		Assert.False(play.Shown("goUIPanel/View1", "SnowManHead(Clone)"));
 		// Rolled, it is the head, and then the hat goes on.
 		play.Run("send zoomStartClick 2 Item3", "send snowMassClick", "send zoomEndClick 2 Item3",
 			"send itemChoiceOn 2 Item3", "send createSnowMan", "send itemChoiceOn 1 Item2", "send createSnowMan");
-		Assert.True(SharedJobsTests.Shown(play, "goUIPanel/View1", "SnowManHead(Clone)"));
-		Assert.True(SharedJobsTests.Shown(play, "goUIPanel/View1", "SnowManHat(Clone)"));
+		Assert.True(play.Shown("goUIPanel/View1", "SnowManHead(Clone)"));
+		Assert.True(play.Shown("goUIPanel/View1", "SnowManHat(Clone)"));
 	}
 }

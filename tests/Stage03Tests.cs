@@ -6,7 +6,6 @@ using Xunit;
 
 public class Stage03Tests
 {
-	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void StageThreePlaysFromItsStartToItsClear()
@@ -20,9 +19,7 @@ public class Stage03Tests
 	public void OneHalfAloneNeitherCombinesNorOpensTheExit()
 	{
 		// Both halves held, up to the combine of the command file.
-		string[] upToCombine = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "runs", "stage03.txt"))
-			.TakeWhile(l => l != "send itemChoiceOn 1 Item1").ToArray();
-		var play = Play.Stage(3).Run(upToCombine);
+		var play = Play.Stage(3).RunFile("stage03.txt", "send itemChoiceOn 1 Item1");
 		var gm = play.Script<GameManager>();
 
 		// The left half zoomed with no other half chosen: a tap on it combines nothing.
@@ -34,7 +31,7 @@ public class Stage03Tests
 		play.Run("send zoomEndClick 1 Item1", "send footerViewChangeClick 4", "send footerViewChangeClick 5",
 			"send footerViewChangeClick 6", "send itemChoiceOn 1 Item1", "send view6DoorClick", "wait 4.2");
 		Assert.False(gm.bStageClearFlg);
-		Assert.Equal("Common row 9", Talk(play));
+		Assert.Equal("Common row 9", play.Talk());
 		Assert.Equal(2, PlayerPrefs.GetInt("ClearFlg"));
 	}
 }

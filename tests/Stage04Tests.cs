@@ -3,15 +3,6 @@ using Xunit;
 
 public class Stage04Tests
 {
-	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
-
-	// Whether view 1's panel holds the object (read through its children: FindChild on a placeholder makes one).
-	static bool InView(Play play, string name)
-	{
-		Transform view = play.Find("goUIPanel/View1").transform;
-		for (int i = 0; i < view.childCount; i++) if (view.GetChild(i).gameObject.name == name) return true;
-		return false;
-	}
 
 	[Fact]
 	public void StageFourPlaysFromItsStartToItsClear()
@@ -26,9 +17,9 @@ public class Stage04Tests
 	{
 		var play = Play.Stage(4).Run("send footerViewChangeClick 7", "send footerViewChangeClick 6",
 			"send curtainClick", "send curtainClick", "send curtainClick", "wait 0.7");
-		Assert.False(InView(play, "goBlueCrystalPrefab(Clone)"));
+		Assert.False(play.Shown("goUIPanel/View1", "goBlueCrystalPrefab(Clone)"));
 		play.Run("send curtainClick", "wait 0.7", "send curtainClick", "wait 0.7");
-		Assert.True(InView(play, "goBlueCrystalPrefab(Clone)"));
+		Assert.True(play.Shown("goUIPanel/View1", "goBlueCrystalPrefab(Clone)"));
 	}
 
 	[Fact]
@@ -43,13 +34,13 @@ public class Stage04Tests
 		// The branch as it is (slot 1) is still too short.
 		play.Run("send footerViewChangeClick 7", "send footerViewChangeClick 6", "send footerViewChangeClick 5",
 			"send itemChoiceOn 1 Item6", "send yellowCrystalClick");
-		Assert.Equal("Stg04 row 5", Talk(play));
-		Assert.True(InView(play, "goYellowCrystalPrefab(Clone)"));
+		Assert.Equal("Stg04 row 5", play.Talk());
+		Assert.True(play.Shown("goUIPanel/View1", "goYellowCrystalPrefab(Clone)"));
 
 		// A hole of the queen shelf refuses the branch.
 		play.Run("send FrameTapSolo Stg04", "send footerViewChangeClick 4", "send footerViewChangeClick 3",
 			"send zoomStartClick 1 QueenUnder", "send itemChoiceOn 1 Item6", "send centerHoleClick");
-		Assert.Equal("Stg04 row 2", Talk(play));
+		Assert.Equal("Stg04 row 2", play.Talk());
 		Assert.True(gm.bLockOnQueenLockFlg);
 	}
 }

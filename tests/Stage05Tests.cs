@@ -6,9 +6,7 @@ using Xunit;
 
 public class Stage05Tests
 {
-	static string Times(int n, string line) { return string.Join("\n", Enumerable.Repeat(line, n)); }
 
-	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void StageFiveIsPlayedFromItsStartToItsClear()
@@ -22,10 +20,10 @@ public class Stage05Tests
 	public void TheShelvesOpenOnlyWhenBothDialsAreRightAsATopZoomCloses()
 	{
 		var play = Play.Stage(5).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3",
-			"send zoomStartClick 1 AngelTop", Times(3, "send angelCrystalClick"), "send zoomEndClick 1 AngelTop",
-			"send zoomStartClick 1 DevilTop", Times(5, "send devilCrystalClick"), "send zoomEndClick 1 DevilTop",
+			"send zoomStartClick 1 AngelTop", Play.Times(3, "send angelCrystalClick"), "send zoomEndClick 1 AngelTop",
+			"send zoomStartClick 1 DevilTop", Play.Times(5, "send devilCrystalClick"), "send zoomEndClick 1 DevilTop",
 			"send zoomStartClick 1 AngelUnder", "send angelShelfClick Open");
-		Assert.Equal("Common row 14", Talk(play));
+		Assert.Equal("Common row 14", play.Talk());
 		Assert.Equal("asDoorLockSE", AudioSource.lastSound);
 
 		var manager = play.Script<GameManager>();
@@ -39,8 +37,7 @@ public class Stage05Tests
 	[Fact]
 	public void OnlyTheJoinedKeyOpensThePoleAndAnIceKeyBreaksInIt()
 	{
-		string run = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "runs", "stage05.txt"));
-		var play = Play.Stage(5).Run(run.Substring(0, run.IndexOf("# The two halves")));
+		var play = Play.Stage(5).RunFile("stage05.txt", "# The two halves make the key.");
 		var manager = play.Script<GameManager>();
 		play.Run("send itemChoiceOn 1 Item5", "send zoomStartClick 1 Item5", "send createKey", "send zoomEndClick 1 Item5");
 		Assert.Equal("Iconitem_stg5_Key1", manager.uisItem5Icon.spriteName);

@@ -4,9 +4,7 @@ using Xunit;
 
 public class Stage06Tests
 {
-	static string Times(int n, string line) { return string.Join("\n", Enumerable.Repeat(line, n)); }
 
-	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void StageSixIsPlayedFromItsStartToItsClear()
@@ -20,16 +18,16 @@ public class Stage06Tests
 	public void AWrongCodeKeepsTheDevilShelfShutAndItsDigitsStay()
 	{
 		var play = Play.Stage(6).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3", "send zoomStartClick 1 DevilUnder",
-			Times(2, "send inputLockLeftPanel 1 down"), "send inputLockLeftPanel 2 down",
-			Times(6, "send inputLockLeftPanel 3 down"), Times(8, "send inputLockLeftPanel 4 down"),
+			Play.Times(2, "send inputLockLeftPanel 1 down"), "send inputLockLeftPanel 2 down",
+			Play.Times(6, "send inputLockLeftPanel 3 down"), Play.Times(8, "send inputLockLeftPanel 4 down"),
 			"send devilShelfClick Open");
-		Assert.Equal("Common row 14", Talk(play));
+		Assert.Equal("Common row 14", play.Talk());
 		Assert.Equal("asDoorLockSE", AudioSource.lastSound);
 
 		play.Run("send FrameTapSolo Common", "send zoomEndClick 1 DevilUnder", "send zoomStartClick 1 DevilUnder");
 		Assert.Equal("Number8", play.Sprite("goPanelZoom/ZmLockOnDevil(Clone)/ImgNum4"));
 		play.Run("send inputLockLeftPanel 4 down");
-		Assert.Equal("Common row 15", Talk(play));
+		Assert.Equal("Common row 15", play.Talk());
 		Assert.NotNull(play.Find("goPanelZoom/SnowCrystal(Clone)"));
 	}
 }

@@ -6,13 +6,6 @@ using Xunit;
 
 public class Stage07Tests
 {
-	// Whether the zoom panel shows an object of that name (a placeholder's FindChild would make one).
-	static bool Zoomed(Play play, string name)
-	{
-		Transform zoom = play.Find("goPanelZoom").transform;
-		return Enumerable.Range(0, zoom.childCount).Any(i => zoom.GetChild(i).gameObject.name == name && zoom.GetChild(i).gameObject.activeSelf);
-	}
-
 	static string[] Tile(int n, string tag = " Puzzle")
 	{
 		return new[] { "tap goPanelZoom/ZmPuzzle(Clone)/Puzzle" + n + tag, "send puzzleTap " + n };
@@ -33,19 +26,17 @@ public class Stage07Tests
 		// diary without the mirror shows no letters.
 		var play = Play.Stage(7).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3", "send footerViewChangeClick 4",
 			"send zoomStartClick 1 Throne", "send chairClick Open");
-		Assert.False(Zoomed(play, "ZmChairOpen(Clone)"));
+		Assert.False(play.Shown("goPanelZoom", "ZmChairOpen(Clone)"));
 		play.Run("send zoomEndClick 1 Throne", "send zoomStartClick 1 PoleLeft").Run(Tile(1, ""));
 		Assert.Null(play.Sprite("goPanelZoom/ZmPuzzle(Clone)/Puzzle2"));
 		play.Run("send zoomEndClick 1 PoleLeft", "send footerViewChangeClick 5", "send hintClick");
-		Assert.False(Zoomed(play, "ZmHintMirror(Clone)"));
+		Assert.False(play.Shown("goPanelZoom", "ZmHintMirror(Clone)"));
 
 		// Tiles 1, 7, 10, 16 light all sixteen; the throne gives the mirror; with it the diary
 		// shows the letters.
-		string[] upToHint = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "runs", "stage07.txt"))
-			.TakeWhile(l => l != "send zoomEndClick 1 HintMirror").ToArray();
-		play = Play.Stage(7).Run(upToHint);
+		play = Play.Stage(7).RunFile("stage07.txt", "send zoomEndClick 1 HintMirror");
 		Assert.True(play.Script<GameManager>().item1GetFlg);
-		Assert.True(Zoomed(play, "ZmHintMirror(Clone)"));
+		Assert.True(play.Shown("goPanelZoom", "ZmHintMirror(Clone)"));
 	}
 
 	[Fact]
@@ -59,10 +50,10 @@ public class Stage07Tests
 		play.Run(Enumerable.Repeat("send inputLockPanel 1 down", 4).Concat(Enumerable.Repeat("send inputLockPanel 2 down", 14))
 			.Concat(Enumerable.Repeat("send inputLockPanel 3 down", 23)).Concat(Enumerable.Repeat("send inputLockPanel 4 down", 6)).ToArray());
 		Assert.True(gm.bView2PoleLockFlg);
-		Assert.False(Zoomed(play, "SnowCrystal(Clone)"));
+		Assert.False(play.Shown("goPanelZoom", "SnowCrystal(Clone)"));
 
 		play.Run("send inputLockPanel 4 down");
 		Assert.False(gm.bView2PoleLockFlg);
-		Assert.True(Zoomed(play, "SnowCrystal(Clone)"));
+		Assert.True(play.Shown("goPanelZoom", "SnowCrystal(Clone)"));
 	}
 }

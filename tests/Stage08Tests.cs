@@ -6,13 +6,6 @@ using Xunit;
 
 public class Stage08Tests
 {
-	// Whether the panel shows an object of that name (a placeholder's FindChild would make one).
-	static bool Shown(Play play, string panel, string name)
-	{
-		Transform t = play.Find(panel).transform;
-		return Enumerable.Range(0, t.childCount).Any(i => t.GetChild(i).gameObject.name == name && t.GetChild(i).gameObject.activeSelf);
-	}
-
 	static string[] Dial(int dial, int times)
 	{
 		return Enumerable.Repeat("send inputLockPanelAlphabet " + dial + " down", times).ToArray();
@@ -41,7 +34,7 @@ public class Stage08Tests
 
 		play.Run(Dial(4, 1));
 		Assert.False(gm.bLockOnAngelLockFlg);
-		Assert.True(Shown(play, "goPanelZoom", "SnowCrystal(Clone)"));
+		Assert.True(play.Shown("goPanelZoom", "SnowCrystal(Clone)"));
 	}
 
 	[Fact]
@@ -61,6 +54,6 @@ public class Stage08Tests
 			.TakeWhile(l => l != "send crackClick").SelectMany(l => l == "send createHummer" ? new[] { l, l } : new[] { l }).ToArray();
 		play = Play.Stage(8).Run(upToCrack).Run("send crackClick", "send crackClick", "send crackClick", "send crackClick");
 		Assert.Equal("stg8_bg1_Hibi4", play.Sprite("goUIPanel/View1/Crack(Clone)"));
-		Assert.True(Shown(play, "goUIPanel/View1", "IceBlue(Clone)"));
+		Assert.True(play.Shown("goUIPanel/View1", "IceBlue(Clone)"));
 	}
 }

@@ -6,12 +6,6 @@ using Xunit;
 
 public class Stage09Tests
 {
-	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
-
-	static string[] RunLines(string upTo)
-	{
-		return File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "runs", "stage09.txt")).TakeWhile(l => l != upTo).ToArray();
-	}
 
 	[Fact]
 	public void StageNinePlaysFromItsStartToItsClear()
@@ -43,17 +37,17 @@ public class Stage09Tests
 	[Fact]
 	public void TheQueenShelfOpensOnlyOnceAllThreeHolesHoldTheirBlocks()
 	{
-		var play = Play.Stage(9).Run(RunLines("send zoomStartClick 1 QueenTop"));
+		var play = Play.Stage(9).RunFile("stage09.txt", "send zoomStartClick 1 QueenTop");
 		var gm = play.Script<GameManager>();
 
 		// The queen's shelf is locked.
 		play.Run("send zoomStartClick 1 QueenUnder", "send queenShelfClick Open");
-		Assert.Equal("Common row 14", Talk(play));
+		Assert.Equal("Common row 14", play.Talk());
 		play.Run("send FrameTapSolo Common", "send zoomEndClick 1 QueenUnder");
 
 		// The queen's hole refuses block C, and takes block I.
 		play.Run("send zoomStartClick 1 QueenTop", "send itemChoiceOn 4 Item2", "send queenHoleClick");
-		Assert.Equal("Stg09 row 3", Talk(play));
+		Assert.Equal("Stg09 row 3", play.Talk());
 		Assert.NotNull(gm.item2IconObj);
 		play.Run("send FrameTapSolo Stg09", "send itemChoiceOn 3 Item1", "send queenHoleClick");
 		Assert.Equal("stg9_bg3ZmQueen_HoleBlockI", play.Sprite("goPanelZoom/ZmQueenHole(Clone)"));

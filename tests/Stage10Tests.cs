@@ -3,7 +3,6 @@ using Xunit;
 
 public class Stage10Tests
 {
-	static string Talk(Play play) { return play.Find("goUIPanel/goSerifPrefab(Clone)/Text").GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void StageTenPlaysFromItsStartToItsTrueEnding()
@@ -19,7 +18,7 @@ public class Stage10Tests
 	public void TheEntranceIsLockedUntilTheEscapeAndThenGivesTheNormalEnding()
 	{
 		var play = Play.Stage(10).Run("send doorClick");
-		Assert.Equal("Common row 0", Talk(play));
+		Assert.Equal("Common row 0", play.Talk());
 
 		// After the escape the countdown flashes; the entrance stops it and leaves, saving nothing.
 		play.Run("send FrameTapSolo Common").RunFile("stage10-normal.txt");
@@ -41,7 +40,7 @@ public class Stage10Tests
 		// The unfinished box shows the angel nothing.
 		play.Run("send footerViewChangeClick 1", "send footerViewChangeClick 2", "send footerViewChangeClick 3",
 			"send zoomStartClick 1 AngelTop", "send itemChoiceOn 1 Item1", "send angelTopClick", "wait 3.1");
-		Assert.Equal("Common row 5", Talk(play));
+		Assert.Equal("Common row 5", play.Talk());
 		Assert.False(play.Script<Stage10>().goCrystal);
 		play.Run("send FrameTapSolo Common", "send zoomEndClick 1 AngelTop");
 
@@ -51,6 +50,6 @@ public class Stage10Tests
 		Assert.NotNull(play.Script<GameManager>().item2IconObj);
 		play.Run("send itemChoiceOn 2 Item4", "send createMusicBox");
 		Assert.Equal("item_stg10_MusicBox1", play.Sprite("goPanelZoom/ZmItem1(Clone)"));
-		Assert.Equal("Item row 47", Talk(play));
+		Assert.Equal("Item row 47", play.Talk());
 	}
 }
