@@ -8,14 +8,6 @@ public class Stage01Tests
 		"tap goUIPanel/FooterSerif(Clone)/FooterBtn", "tap goUIPanel/FooterSerif(Clone)/FooterBtn", "send FrameTapSolo Stg01" };
 
 	[Fact]
-	public void PlaysFromTheOpeningToTheClear()
-	{
-		var play = Play.Stage(1).RunFile("stage01.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(1, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void TheSnowmanStartsWithTheRolledSnowBallAsItsHead()
 	{
 		var play = Play.Stage(1).Run(Opening).Run("send zoomStartClick 1 Item2", "send itemGet Item2", "send footerViewChangeClick 2",

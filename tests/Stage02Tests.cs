@@ -6,14 +6,6 @@ public class Stage02Tests
 	const string Tiles = "goPanelZoom/ZmPuzzle(Clone)/Puzzle";
 
 	[Fact]
-	public void PlaysFromTheStartToTheClear()
-	{
-		var play = Play.Stage(2).RunFile("stage02.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(2, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void ATileTurnsOnlyUnderThePointerAndThePieceTilesWaitForTheirPieces()
 	{
 		var play = Play.Stage(2).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3",

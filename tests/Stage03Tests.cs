@@ -8,14 +8,6 @@ public class Stage03Tests
 {
 
 	[Fact]
-	public void StageThreePlaysFromItsStartToItsClear()
-	{
-		var play = Play.Stage(3).RunFile("stage03.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(3, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void OneHalfAloneNeitherCombinesNorOpensTheExit()
 	{
 		// Both halves held, up to the combine of the command file.

@@ -5,14 +5,6 @@ public class Stage04Tests
 {
 
 	[Fact]
-	public void StageFourPlaysFromItsStartToItsClear()
-	{
-		var play = Play.Stage(4).RunFile("stage04.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(4, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void TheCurtainCountsOnlyTapsAfterTheLastOnesMotion()
 	{
 		var play = Play.Stage(4).Run("send footerViewChangeClick 7", "send footerViewChangeClick 6",

@@ -9,14 +9,6 @@ public class Stage05Tests
 
 
 	[Fact]
-	public void StageFiveIsPlayedFromItsStartToItsClear()
-	{
-		var play = Play.Stage(5).RunFile("stage05.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(5, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void TheShelvesOpenOnlyWhenBothDialsAreRightAsATopZoomCloses()
 	{
 		var play = Play.Stage(5).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3",

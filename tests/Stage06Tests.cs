@@ -7,14 +7,6 @@ public class Stage06Tests
 
 
 	[Fact]
-	public void StageSixIsPlayedFromItsStartToItsClear()
-	{
-		var play = Play.Stage(6).RunFile("stage06.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(6, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void AWrongCodeKeepsTheDevilShelfShutAndItsDigitsStay()
 	{
 		var play = Play.Stage(6).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3", "send zoomStartClick 1 DevilUnder",

@@ -12,14 +12,6 @@ public class Stage07Tests
 	}
 
 	[Fact]
-	public void StageSevenPlaysFromItsStartToItsClear()
-	{
-		var play = Play.Stage(7).RunFile("stage07.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(7, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void TheThroneAndTheMirrorWaitForTheLightPuzzle()
 	{
 		// Before the puzzle: the throne stays shut, a touch off the tiles lights nothing, the

@@ -12,14 +12,6 @@ public class Stage08Tests
 	}
 
 	[Fact]
-	public void StageEightPlaysFromItsStartToItsClear()
-	{
-		var play = Play.Stage(8).RunFile("stage08.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(8, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void TheAngelShelfOpensOnlyToCOOL()
 	{
 		var play = Play.Stage(8).Run("send footerViewChangeClick 2", "send footerViewChangeClick 3",

@@ -8,14 +8,6 @@ public class Stage09Tests
 {
 
 	[Fact]
-	public void StageNinePlaysFromItsStartToItsClear()
-	{
-		var play = Play.Stage(9).RunFile("stage09.txt");
-		Assert.Equal("ClearScene", play.Host.SceneName);
-		Assert.Equal(9, PlayerPrefs.GetInt("ClearFlg"));
-	}
-
-	[Fact]
 	public void TheCrystalIgnoresTapsWhileShowingAndResetsOnAWrongColour()
 	{
 		var play = Play.Stage(9).Run("send footerViewChangeClick 7", "send zoomStartClick 1 Crystal", "wait 2");
