@@ -134,7 +134,8 @@ public class Host
 		Settle();
 	}
 
-	GameObject Find(string path, bool make)
+	/// <summary>The object at PATH under the scene root; a missing one is made, or reported.</summary>
+	public GameObject Find(string path, bool make)
 	{
 		Transform t = Root.transform;
 		foreach (string part in path.Split('/'))

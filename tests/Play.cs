@@ -55,12 +55,7 @@ public class Play
 		return new Play(stage - 1).Run("send gameSceneMove", "wait 1");
 	}
 
-	public GameObject Find(string path)
-	{
-		Transform t = Host.Root.transform;
-		foreach (string part in path.Split('/')) { t = t.FindChild(part); if (t == null) return null; }
-		return t.gameObject;
-	}
+	public GameObject Find(string path) { return Host.Find(path, false); }
 
 	public string Sprite(string path) { return Find(path).GetComponent<UISprite>().spriteName; }
 

@@ -178,9 +178,13 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { Report(e.InnerException); return null; }
 		}
 
+		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+
+		// The engine's own messages (Awake, Start, Update, OnDestroy), looked up once a type.
 		internal static void Call(MonoBehaviour mb, string name)
 		{
-			MethodInfo m = FindMethod(mb.GetType(), name, null);
+			MethodInfo m;
+			if (!messages.TryGetValue((mb.GetType(), name), out m)) messages[(mb.GetType(), name)] = m = FindMethod(mb.GetType(), name, null);
 			if (m != null && m.GetParameters().Length == 0)
 			{
 				object r = Invoke(mb, m, new object[0]);
