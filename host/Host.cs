@@ -155,6 +155,7 @@ public class Host
 	{
 		GameObject go = Find(path, false);
 		if (go == null) return;
+		if (!go.activeInHierarchy) { Player.output.WriteLine("? hidden " + path); return; }
 		if (tag != null) go.tag = tag;
 		Player.touched = go;
 		Click(go);
