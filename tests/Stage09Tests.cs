@@ -57,4 +57,19 @@ public class Stage09Tests
 		play.Run("wait 3.6", "send zoomStartClick 1 QueenUnder", "send queenShelfClick Open");
 		Assert.True(play.Script<Stage9>().goCrystal);
 	}
+
+	[Fact]
+	public void AClosedCrystalZoomStopsItsShowAndATapBetweenTwoOrdersCountsForNothing()
+	{
+		// Closed and opened again while its order shows: only the new show runs, so a tap while
+		// it still shows counts for nothing.
+		var play = Play.Stage(9).Run("send footerViewChangeClick 7", "send zoomStartClick 1 Crystal", "wait 2",
+			"send zoomEndClick 1 Crystal", "send zoomStartClick 1 Crystal", "wait 3.7", "send colorCrystalClick 0 2", "wait 2");
+		foreach (string colour in new[] { "2", "2", "3", "1", "4" }) play.Run("send colorCrystalClick 0 " + colour, "wait 0.7");
+		Assert.Equal("asItemGetSE", AudioSource.lastSound);
+
+		// Before the next order shows, even its right colour is not taken.
+		play.Run("send colorCrystalClick 0 2");
+		Assert.Equal("asItemGetSE", AudioSource.lastSound);
+	}
 }

@@ -917,6 +917,7 @@ public class Stage9 : MonoBehaviour {
 		case "Crystal" : // 共通アイテム ひび割れ窓ズーム中にオブジェクト消去
 			// ズーム画面から消去する
 			Destroy(goCrackCrystal); goCrackCrystal = null;
+			StopCoroutine("crystalShineInOrder"); // the order show ends with its zoom
 
 			Destroy (goCrystalBlue); goCrystalBlue = null;
 			Destroy (goCrystalGreen); goCrystalGreen = null;
@@ -1008,6 +1009,7 @@ public class Stage9 : MonoBehaviour {
 
 		/// 固有演出 【START】 //////////
 		if (goZmLockOnAngel) {goZmLockOnAngel.SetActive (false);}
+		StopCoroutine("crystalShineInOrder"); // the order show ends with its zoom
 		if (goCrystalBlue) {Destroy (goCrystalBlue); goCrystalBlue = null;}
 		if (goCrystalGreen) {Destroy (goCrystalGreen); goCrystalGreen = null;}
 		if (goCrystalRed) {Destroy (goCrystalRed); goCrystalRed = null;}
@@ -1594,7 +1596,9 @@ public class Stage9 : MonoBehaviour {
 		spriteArr[iCrystalTapCount].enabled = false;
 		yield return new WaitForSeconds(0.3f);
 		
-		bCrystalTapOKFlg = true;
+		// Taps come back only while an order is being entered: after its last tap (strTap is
+		// then empty) they wait for the next order's show, or stay off for the crack.
+		bCrystalTapOKFlg = strTap != "";
 		iCrystalTapCount++;
 	}
 	

@@ -1,5 +1,6 @@
 // Engine stand-in: MonoBehaviour with Awake/Start/Update called by the Player's frame loop, and
-// coroutines started by enumerator or by method name (non-public methods too).
+// coroutines started by enumerator or by method name (non-public methods too), and stopped by
+// that name.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -17,13 +18,7 @@ namespace UnityEngine
 			Player.Call(this, "Awake");
 		}
 
-		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			var co = new Coroutine(this, routine);
-			coroutines.Add(co);
-			co.Step();
-			return co;
-		}
+		public Coroutine StartCoroutine(IEnumerator routine) { return Run(routine, null); }
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
@@ -32,7 +27,21 @@ namespace UnityEngine
 			var method = Player.FindMethod(GetType(), methodName, value);
 			if (method == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			object[] args = method.GetParameters().Length == 0 ? new object[0] : new[] { value };
-			return StartCoroutine((IEnumerator)Player.Invoke(this, method, args));
+			return Run((IEnumerator)Player.Invoke(this, method, args), methodName);
+		}
+
+		/// <summary>Stops the coroutines started by this method name, as Unity does.</summary>
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine co in coroutines) if (co.name == methodName) co.done = true;
+		}
+
+		Coroutine Run(IEnumerator routine, string name)
+		{
+			var co = new Coroutine(this, routine) { name = name };
+			coroutines.Add(co);
+			co.Step();
+			return co;
 		}
 	}
 
@@ -51,6 +60,7 @@ namespace UnityEngine
 		double resumeAt;
 		Coroutine waitFor;
 		internal bool done;
+		internal string name;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
