@@ -35,4 +35,12 @@ public class Stage04Tests
 		Assert.Equal("Stg04 row 2", play.Talk());
 		Assert.True(gm.bLockOnQueenLockFlg);
 	}
+
+	[Fact]
+	public void TakingThePinkCrystalLeavesTheQueenShelfOpen()
+	{
+		var play = Play.Stage(4).RunFile("stage04.txt", "send zoomEndClick 1 QueenUnder");
+		Assert.False(play.Shown("goPanelZoom/ZmQueenUnder(Clone)", "ZmLockOnQueen(Clone)"));
+		Assert.Equal("bg3_ZmShelfOpen", play.Sprite("goPanelZoom/ZmQueenUnder(Clone)/Cover"));
+	}
 }

@@ -42,4 +42,14 @@ public class Stage05Tests
 		Assert.Equal("asBreakSE", AudioSource.lastSound);
 		Assert.True(manager.bView2PoleLockFlg);
 	}
+
+	[Fact]
+	public void TheRightLocksCodeOpensTheAngelShelfAfterTheFirstIceKeyIsTaken()
+	{
+		var play = Play.Stage(5).Run("send itemGet Item1", "send zoomStartClick 1 LockOnAngel",
+			Play.Times(6, "send inputLockRightPanel 1 down"), Play.Times(5, "send inputLockRightPanel 2 down"),
+			Play.Times(9, "send inputLockRightPanel 3 down"), Play.Times(6, "send inputLockRightPanel 4 down"));
+		Assert.Equal("Common row 15", play.Talk());
+		Assert.False(play.Script<GameManager>().bLockOnAngelLockFlg);
+	}
 }

@@ -48,4 +48,14 @@ public class Stage08Tests
 		Assert.Equal("stg8_bg1_Hibi4", play.Sprite("goUIPanel/View1/Crack(Clone)"));
 		Assert.True(play.Shown("goUIPanel/View1", "IceBlue(Clone)"));
 	}
+
+	[Fact]
+	public void AnotherZoomClearsTheBluePassWhichThenShowsAgainWithItsLake()
+	{
+		var play = Play.Stage(8).RunFile("stage08.txt", "send zoomEndClick 1 LakePassBlue").Run("send zoomStartClick 1 Lake");
+		Assert.False(play.Shown("goPanelZoom", "ZmLakePassBlue(Clone)"));
+		play.Run("send itemChoiceOn 1 Item2", "send lakePassClick");
+		Assert.True(play.Shown("goPanelZoom", "ZmLakePassBlue(Clone)"));
+		Assert.True(play.Shown("goPanelZoom", "ZmLake(Clone)"));
+	}
 }

@@ -1,8 +1,14 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stage10Tests
 {
+	static int Count(Play play, string path, string name)
+	{
+		Transform t = play.Find(path).transform;
+		return Enumerable.Range(0, t.childCount).Count(i => t.GetChild(i).name == name);
+	}
 
 	[Fact]
 	public void StageTenPlaysFromItsStartToItsTrueEnding()
@@ -51,5 +57,28 @@ public class Stage10Tests
 		play.Run("send itemChoiceOn 2 Item4", "send createMusicBox");
 		Assert.Equal("item_stg10_MusicBox1", play.Sprite("goPanelZoom/ZmItem1(Clone)"));
 		Assert.Equal("Item row 47", play.Talk());
+	}
+
+	[Fact]
+	public void DiggingAtNicsShowsOneRose()
+	{
+		var play = Play.Stage(10).RunFile("stage10.txt", "send itemGet Item8").Run("send nicsClick", "send nicsClick");
+		Assert.Equal(1, Count(play, "goPanelZoom", "Rose(Clone)"));
+	}
+
+	[Fact]
+	public void ZoomsOpenAgainAfterTheQueensRecollection()
+	{
+		var play = Play.Stage(10).RunFile("stage10.txt", "send StartTalking 38").Run("send zoomStartClick 1 Throne");
+		Assert.True(play.Shown("goPanelZoom", "ZmThrone(Clone)"));
+	}
+
+	[Fact]
+	public void ASoloTalkDuringNicsRevivalEndsOnItsOwnRowAndRevivesHimOnce()
+	{
+		var play = Play.Stage(10).RunFile("stage10.txt", "# revivalNics, then talk 47 ending on 55: stageClear")
+			.Run("wait 1", "send queenTextClick", "send FrameTapSolo Stg10", "wait 4.5");
+		Assert.Equal(1, Count(play, "goUIPanel/View1", "SnowMass(Clone)"));
+		Assert.Equal("Stg10 row 47", play.Talk());
 	}
 }

@@ -1643,7 +1643,7 @@ public class Stage10 : MonoBehaviour {
 		}
 
 		//薔薇を再現
-		if(gameManagerObj.item8GetFlg == false) {
+		if(gameManagerObj.item8GetFlg == false && !goRose) {
 			gameManagerObj.goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/View8/Rose");
 			goRose = (GameObject)Instantiate(gameManagerObj.goLoadPrefab,transform.position,transform.rotation);
 			gameManagerObj.ajustInstantiateObj(goRose,gameManagerObj.goPanelZoom,new Vector3(0,0,0));
@@ -1746,6 +1746,7 @@ public class Stage10 : MonoBehaviour {
 		Destroy(gameManagerObj.goWhite);
 		gameManagerObj.goWhite = null;
 		gameManagerObj.bZoomFlg = false;
+		gameManagerObj.GCtalkingframemanager.SetGetTalkFlg = false;
 	}
 
 	//-------------------------------------

@@ -495,6 +495,11 @@ public class Stage4 : MonoBehaviour
 			zoomArr = new string[2]{"1", "QueenUnder"};
 			//指定したズームオブジェクトのみアクティブにする
 			zoomStartClick(zoomArr);
+			//開閉オブジェクトをfalseにする
+			goZmLockOnQueen.SetActive(false);
+			//背景画像を変更
+			gameManagerObj.uisZmQueenUnderCover.spriteName = "bg3_ZmShelfOpen";
+			gameManagerObj.gbmZmQueenUnder.strArgument = "Close";
 		}
 		AudioMng.instance.playSE("asItemGetSE");
 	}

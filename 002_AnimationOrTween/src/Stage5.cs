@@ -1158,9 +1158,9 @@ public class Stage5: MonoBehaviour {
 		gameManagerObj.strLockTextRight = gameManagerObj.iLockNumberRight1.ToString()+gameManagerObj.iLockNumberRight2.ToString()+
 		gameManagerObj.iLockNumberRight3.ToString()+gameManagerObj.iLockNumberRight4.ToString();
 		
-		// The right lock is accepted only while Item1 is not yet held; after that, a correct entry
-		// does nothing here.
-		if(strLockWordRight == gameManagerObj.strLockTextRight && !gameManagerObj.item1GetFlg){
+		// The right lock is accepted only while the angel shelf is still locked; after that, a
+		// correct entry does nothing here.
+		if(strLockWordRight == gameManagerObj.strLockTextRight && gameManagerObj.bLockOnAngelLockFlg){
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(15,"Common");
 			AudioMng.instance.playSE("asDoorKeyOpentSE");
 			//エンゼルロックを解除

@@ -516,6 +516,10 @@ public class Stage8 : MonoBehaviour
             Destroy(goZmLakePassRed);
             goZmLakePassRed = null;
         }
+        if (goZmLakePassBlue != null) { // 青い招待状
+            Destroy(goZmLakePassBlue);
+            goZmLakePassBlue = null;
+        }
         if (goHummerHead != null) { // アイテム3(ハンマー頭)
             Destroy(goHummerHead);
             goHummerHead = null;

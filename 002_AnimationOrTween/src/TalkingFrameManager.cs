@@ -23,7 +23,7 @@ public class TalkingFrameManager : MonoBehaviour {
 		[HideInInspector] public string TempPostion = "NoStand";
 
 		public void CCSInstantiateObject(GameObject Pearent) {
-			goObject = Instantiate(Resources.Load(ResPath)) as GameObject;
+			goObject = Instantiate(Resources.Load(ResPath + CharaName)) as GameObject;
 			// Setting parent keeps the world transform, so the local position and scale are reset
 			// afterwards to sit on the parent.
 			goObject.transform.parent = Pearent.transform;
@@ -608,10 +608,18 @@ public class TalkingFrameManager : MonoBehaviour {
    	}   	
 
 	public void setTmpTextIndex(int iTextIndex, string fileType){
-		// Only "Stg01" stores an index here. For "Stg02" to "Stg10", FrameTapSolo advances
-		// whatever TempTextIndex was last set by StartOp, StartTalking or an earlier tap.
+		// Every stage key ("Stg01" to "Stg10") stores the start row that FrameTapSolo advances.
 		switch(fileType) {
 			case "Stg01" :
+			case "Stg02" :
+			case "Stg03" :
+			case "Stg04" :
+			case "Stg05" :
+			case "Stg06" :
+			case "Stg07" :
+			case "Stg08" :
+			case "Stg09" :
+			case "Stg10" :
 				TempTextIndex = iTextIndex;
 			break;
 			case "Common" :
