@@ -205,8 +205,8 @@ public class ClearSceneController : MonoBehaviour {
 	void Update() {
 		if(goNicsEye) {
 			fBlinkTime += Time.deltaTime;
-			// WaitForIt zeroes fBlinkTime before its first yield, so this check passes again only
-			// after another 0.6 seconds.
+			// WaitForIt sets fBlinkTime back by its wait before its first yield, so this check
+			// passes again 0.6 seconds after the animation is enabled again.
 			if(fBlinkTime > fClearBlinkTime) {
 				StartCoroutine("WaitForIt", uisaNicsEye);
 			}
@@ -219,10 +219,11 @@ public class ClearSceneController : MonoBehaviour {
 	/// </summary>
 	IEnumerator WaitForIt(UISpriteAnimation uisaTarget) {
 		if(!uisaTarget) { yield break; }
-		fBlinkTime = 0f;
+		float fWaitTime = UnityEngine.Random.Range(6f, 10f);
+		fBlinkTime = -fWaitTime;
 		uisaTarget.enabled = false;
 		uisaTarget.Reset();
-		yield return new WaitForSeconds(UnityEngine.Random.Range(6f, 10f));
+		yield return new WaitForSeconds(fWaitTime);
 		if(!uisaTarget) { yield break; }
 		uisaTarget.enabled = true;
 	}

@@ -2708,9 +2708,9 @@ public class GameManager : MonoBehaviour
 	//セリフ進行
 	public void baseSerifProgress (string[] argumentArr) {
 		int prog = int.Parse (argumentArr [0]);
-		// Progress value 1 ends the dialogue. On stage 1 before the first help it opens help;
-		// otherwise it restores the view arrows. Either way the dialogue objects are then removed
-		// and the footer is shown.
+		// Progress value 1 ends the dialogue. On stage 1 before the first help it opens help, which
+		// keeps the dialogue footer for its own button; otherwise it restores the view arrows and
+		// shows the footer. Either way the dialogue objects are then removed.
 		if (prog == 1) {
 			goTalkPerson.SetActive (false);
 			
@@ -2718,12 +2718,12 @@ public class GameManager : MonoBehaviour
 				showHelp ();
 			} else {
 				setFotterButton ();
+				goSerifFotter.SetActive (false);
+				goFooter.SetActive (true);
 			}
 			Destroy (goSerif);
 			goSerif = null;
-			goSerifFotter.SetActive (false);
 			Resources.UnloadUnusedAssets();
-			goFooter.SetActive (true);
 			return;
 		}
 		
@@ -2831,6 +2831,8 @@ public class GameManager : MonoBehaviour
 
 			gbmSerifFotter.functionName = "showHelp";
 
+			// A zoom's background left hidden is replaced, not kept beside the new one.
+			Destroy (goZoomBg);
 			goZmBgLoad = (GameObject)Resources.Load ("Prefabs/GameSecne/Zoom/ZmBg", typeof(GameObject));
 			goZoomBg = (GameObject)Instantiate (goZmBgLoad, transform.position, transform.rotation);
 			ajustInstantiateObj (goZoomBg, goPanelZoom, new Vector3(0.0f, 0.0f, 0.0f));
