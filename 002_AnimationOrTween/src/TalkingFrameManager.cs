@@ -608,18 +608,10 @@ public class TalkingFrameManager : MonoBehaviour {
    	}   	
 
 	public void setTmpTextIndex(int iTextIndex, string fileType){
-		// Every stage key ("Stg01" to "Stg10") stores the start row that FrameTapSolo advances.
+		// As in StartTalkingSolo, any key but "Common" and "Item" is the stage table ("Stg01" to
+		// "Stg10"), whose start row FrameTapSolo advances.
 		switch(fileType) {
-			case "Stg01" :
-			case "Stg02" :
-			case "Stg03" :
-			case "Stg04" :
-			case "Stg05" :
-			case "Stg06" :
-			case "Stg07" :
-			case "Stg08" :
-			case "Stg09" :
-			case "Stg10" :
+			default :
 				TempTextIndex = iTextIndex;
 			break;
 			case "Common" :
