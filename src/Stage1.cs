@@ -73,9 +73,6 @@ public class Stage1 : MonoBehaviour {
 	private	TweenRotation	  trSnowManHandLeft;
 	private string[] zoomArr;
 
-	//*--各項目No.格納--*//
-	private static Dictionary<string, int> itemNumberTable1, itemNumberTable2, itemNumberTable3;
-
 	/// <summary>
 	/// 初期処理
 	/// <para>変数、アニメ、初期画面の表示等</para>

@@ -57,9 +57,6 @@ public class Stage2 : MonoBehaviour
 	private string correctWord = "1224333232331221234124414421331";
 	private string correctWord2 = "1224333232331221232124414421331";
 
-	//------------------ s1 dictionary var ------------------
-	static Dictionary<string,int> dh,di,dj;
-	
 	//------------------ base func ------------------
 	void Awake (){
 		masterObj = gameObject.transform.root.gameObject;

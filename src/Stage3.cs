@@ -50,12 +50,6 @@ public class Stage3 : MonoBehaviour {
 	// ズームループ用配列.
 	int[] puzzleNumArr;
 
-	static Dictionary<string, int> dk;
-
-	static Dictionary<string, int> dl;
-
-	static Dictionary<string, int> dm;
-
 	void Awake () {
 		// GameManager must be on the same GameObject. baseAwake runs here, before Start, so the
 		// base state exists before any stage setup.

@@ -58,16 +58,11 @@ public class Stage4 : MonoBehaviour
 	private bool bRedCrystalTakeFlg = false;
 	private bool bYellowCrystalTakeFlg = false;
 	private bool bBlueCrystalTakeFlg = false;
-	private static Dictionary<string,int> dn;
 	
 	// ズーム用配列
 	private string[] zoomArr;
 	// パズル用配列
 	private int[] puzzleNumArr;
-	// パズル回転用ディクショナリ
-	private static Dictionary<string, int> dp;
-	// パズル回転用ディクショナリ
-	private static Dictionary<string, int> dq;
 	// Lock文字列
 	private string strLockWordLeft = "7549";
 	private string strLockWordRight = "6596";

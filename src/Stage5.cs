@@ -73,12 +73,9 @@ public class Stage5: MonoBehaviour {
 
 	//エンゼル開錠用
 	private string strLockWordLeft = "7549";					// スライドパズルの答え
-	private static Dictionary<string,int> dr;
 	private int iCurtainTapNum = 0;
 
 	private string strLockWordRight = "6596";					// スライドパズルの答え
-	private static Dictionary<string,int> ds;
-	private static Dictionary<string,int> dt;
 
 
 	private void Awake () {
