@@ -824,16 +824,16 @@ public class GameManager : MonoBehaviour
 		Height = Screen.height;
 		// A 1x1 text field placed at y equal to the screen height, which is the bottom edge of the
 		// screen.
-		rect1 = new Rect (0,Height,1,1);
+		rectTextField = new Rect (0,Height,1,1);
 	}
 	void OnGUI()
 	{
-		GUI.TextField (rect1, "");
+		GUI.TextField (rectTextField, "");
 	}
 
 	private int Width;
 	private int Height;
-	private	Rect rect1;
+	private	Rect rectTextField;
 
 	public void baseAwake(){
 	}
@@ -2101,16 +2101,16 @@ public class GameManager : MonoBehaviour
 	
 	//ズーム呼び出し
 	public void zoomText(string[] argumentArr) {
-		int a = int.Parse (argumentArr [0]);
+		int iTextIndex = int.Parse (argumentArr [0]);
 
 		string iconClass = argumentArr[1];
 
 		// Talk numbers 3, 4 and 5 also play the crystal sound.
-		if (a == 3 || a == 4 || a == 5) {
+		if (iTextIndex == 3 || iTextIndex == 4 || iTextIndex == 5) {
 			AudioMng.instance.playSE ("asCrystalSE");
 		}
 		
-		GCtalkingframemanager.StartTalkingSolo (a, iconClass);
+		GCtalkingframemanager.StartTalkingSolo (iTextIndex, iconClass);
 
 	}
 
@@ -3130,11 +3130,11 @@ public class GameManager : MonoBehaviour
 		TweenAlpha.Begin (goWhite, fShineTime, 0.0f);
 		
 		goLoadPrefab = (GameObject)Resources.Load ("Prefabs/GameSecne/CrystalShine", typeof(GameObject));
-		GameObject goQueenShine = (GameObject)Instantiate (goLoadPrefab, transform.position, transform.rotation);
-		ajustInstantiateObj (goQueenShine, goPanelView1, EffectPos);
-		UISprite uisQueenShine = (UISprite)goQueenShine.GetComponent ("UISprite");
+		GameObject goCrystalShine = (GameObject)Instantiate (goLoadPrefab, transform.position, transform.rotation);
+		ajustInstantiateObj (goCrystalShine, goPanelView1, EffectPos);
+		UISprite uisCrystalShine = (UISprite)goCrystalShine.GetComponent ("UISprite");
 		
-		TweenAlpha.Begin (goQueenShine, fShineTime, 1.0f);
+		TweenAlpha.Begin (goCrystalShine, fShineTime, 1.0f);
 		
 		//View6に雪の結晶を入れる
 		goSnowCrystal = (GameObject)Instantiate (goSnowCrystalPrefab, transform.position, transform.rotation);
@@ -3154,9 +3154,9 @@ public class GameManager : MonoBehaviour
 		
 		
 		AudioMng.instance.playSE ("asShineSE");
-		iTween.ScaleTo (goQueenShine, iTween.Hash ("x", 1.0f, "y", 1.0f, "z", 1.0f, "time", 1.0f));
-		uisQueenShine.alpha = 0.7f;
-		TweenAlpha.Begin (goQueenShine, 0.5f, 0.0f);
+		iTween.ScaleTo (goCrystalShine, iTween.Hash ("x", 1.0f, "y", 1.0f, "z", 1.0f, "time", 1.0f));
+		uisCrystalShine.alpha = 0.7f;
+		TweenAlpha.Begin (goCrystalShine, 0.5f, 0.0f);
 		
 		//キラッ
 		iTween.ScaleTo (goKira, iTween.Hash ("x", 1.0f, "y", 1.0f, "z", 1.0f, "time", 1.0f));
@@ -3175,8 +3175,8 @@ public class GameManager : MonoBehaviour
 		goKira = null;
 		Destroy (goWhite);
 		goWhite = null;
-		Destroy (goQueenShine);
-		goQueenShine = null;
+		Destroy (goCrystalShine);
+		goCrystalShine = null;
 		
 		Resources.UnloadUnusedAssets();
 		

@@ -568,8 +568,8 @@ public class Stage10 : MonoBehaviour {
     //-------------------------------------
     //アイテム選択時のスーパークラス参照と代入用関数
     private void itemChoiceOn(string[] argumentArr) {
-        int iWork = int.Parse(argumentArr[0]);
-        string strWork = argumentArr[1];
+        int iZoomNumber = int.Parse(argumentArr[0]);
+        string strZoomType = argumentArr[1];
         gameManagerObj.baseItemChoiceOn(argumentArr);
     }
     //-------------------------------------
@@ -583,16 +583,16 @@ public class Stage10 : MonoBehaviour {
 
 
         // int.Parse throws if the first element is not an integer. Every caller here passes "1".
-        int iWork = int.Parse(argumentArr[0]);
-        string strWork = argumentArr[1];
+        int iZoomNumber = int.Parse(argumentArr[0]);
+        string strZoomType = argumentArr[1];
 
         // This clears the previous zoom's objects before the base class builds the new zoom, so
         // objects from different zooms never stack.
         zmObjAllNoneActive();
 
-        gameManagerObj.baseZoomStartClick(strWork,iWork);
+        gameManagerObj.baseZoomStartClick(strZoomType,iZoomNumber);
 
-		switch(strWork) {
+		switch(strZoomType) {
 
 			case "Item1":
 				// Base talk index for the box. Once the music box is started it becomes 42 + 4 +
@@ -617,39 +617,39 @@ public class Stage10 : MonoBehaviour {
 
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (iBox,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				break;
 
 			case "Item2":
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (43,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				gameManagerObj.uisZmItem2Img.spriteName = "item_stg10_Tube";
 				break;
 
 			case "Item3":
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (44,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				gameManagerObj.uisZmItem3Img.spriteName = "item_stg10_Kushi";
 				break;
 
 			case "Item4":
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (45,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				gameManagerObj.uisZmItem4Img.spriteName = "item_stg10_Gear";
 				break;
 
 			case "Item5":
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (17,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 
 				if(gameManagerObj.item5GetFlg && !bIcePickChangeFlg){
 					gameManagerObj.gbmZmItem5.functionName="icePickClick";
@@ -664,24 +664,24 @@ public class Stage10 : MonoBehaviour {
 			case "Item6":
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (46,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				gameManagerObj.uisZmItem6Img.spriteName = "item_stg10_Bar";
 				break;
 
 			case "Item7":
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (52,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				gameManagerObj.uisZmItem7Img.spriteName = "item_stg10_SnowCrystalRainbow";
 				break;
 
 			case "Item8":
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo (53,"Item");
 				gameManagerObj.gbmSerifFotter.functionName="zoomEndClick";
-				gameManagerObj.gbmSerifFotter.strArgument = strWork;
-				gameManagerObj.gbmSerifFotter.intArgument = iWork;
+				gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				gameManagerObj.uisZmItem8Img.spriteName = "item_stg10_Rose";
 				break;
 
@@ -788,15 +788,15 @@ public class Stage10 : MonoBehaviour {
     //-------------------------------------
     //ズーム画面終了時用関数
     private void zoomEndClick(string[] argumentArr) {
-        int iWork = int.Parse(argumentArr[0]);
-        string strWork = argumentArr[1];
+        int iZoomNumber = int.Parse(argumentArr[0]);
+        string strZoomType = argumentArr[1];
 
-        gameManagerObj.baseZoomEndClick(strWork,iWork);
+        gameManagerObj.baseZoomEndClick(strZoomType,iZoomNumber);
 		// Closing any zoom ends the item-zoom state, whichever zoom it was.
 		bItem1ZoomFlg = false;
 		bItem2ZoomFlg = false;
         
-        switch(strWork) {
+        switch(strZoomType) {
 
 			// While the item is not yet held, closing its zoom returns to the zoom where it is
 			// found.
@@ -1952,11 +1952,11 @@ public class Stage10 : MonoBehaviour {
                 AudioMng.instance.playSE("asPotyanSE");
 
                 gameManagerObj.goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Stage10/TearsShine");
-                GameObject goQueenShine = (GameObject)Instantiate(gameManagerObj.goLoadPrefab, transform.position, transform.rotation);
-                goQueenShine.transform.parent = gameManagerObj.goPanelView1.transform;
-                goQueenShine.transform.localPosition = new Vector3(10, -80, 0);
-                UISprite uisQueenShine = (UISprite)goQueenShine.GetComponent("UISprite");
-                uisQueenShine.depth = 6000;
+                GameObject goTearsShine = (GameObject)Instantiate(gameManagerObj.goLoadPrefab, transform.position, transform.rotation);
+                goTearsShine.transform.parent = gameManagerObj.goPanelView1.transform;
+                goTearsShine.transform.localPosition = new Vector3(10, -80, 0);
+                UISprite uisTearsShine = (UISprite)goTearsShine.GetComponent("UISprite");
+                uisTearsShine.depth = 6000;
 
                 yield return new WaitForSeconds(1F);
 
@@ -1996,8 +1996,8 @@ public class Stage10 : MonoBehaviour {
                 bKaiLiveFlg = true;
                 bTearFlg = false;
 
-                Destroy(goQueenShine);
-                goQueenShine = null;
+                Destroy(goTearsShine);
+                goTearsShine = null;
 
                 Destroy(goKaiBlock);
                 goKaiBlock = null;

@@ -416,7 +416,7 @@ public class Stage2 : MonoBehaviour
 
 	void zoomStartClick(string[] argumentArr){
 
-		int iType = int.Parse (argumentArr[0]);
+		int iZoomNumber = int.Parse (argumentArr[0]);
 		string strName = argumentArr[1];
 
 		//zoom表示前にアイテムの引数チェック
@@ -429,7 +429,7 @@ public class Stage2 : MonoBehaviour
 		zmObjAllNoneActive ();
 
 		//ZmBgの表示
-		gameManagerObj.baseZoomStartClick (strName,iType);
+		gameManagerObj.baseZoomStartClick (strName,iZoomNumber);
 		
 
 		switch (strName){
@@ -438,7 +438,7 @@ public class Stage2 : MonoBehaviour
 			gameManagerObj.uisZmItem1Img.spriteName = "item_stg2_PeaceX_Front";
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
 			gameManagerObj.gbmSerifFotter.strArgument = strName;
-			gameManagerObj.gbmSerifFotter.intArgument = iType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			if(gameManagerObj.item1GetFlg){
 				gameManagerObj.gbmZmItem1.functionName = "peaceXClick";
 				gameManagerObj.gbmZmItem1.strArgument = "Back";
@@ -450,7 +450,7 @@ public class Stage2 : MonoBehaviour
 			gameManagerObj.uisZmItem2Img.spriteName = "item_stg2_PeaceT_Front";
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
 			gameManagerObj.gbmSerifFotter.strArgument = strName;
-			gameManagerObj.gbmSerifFotter.intArgument = iType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			if(gameManagerObj.item2GetFlg){
 				gameManagerObj.gbmZmItem2.functionName = "peaceTClick";
 				gameManagerObj.gbmZmItem2.strArgument = "Back";
@@ -462,7 +462,7 @@ public class Stage2 : MonoBehaviour
 			gameManagerObj.uisZmItem3Img.spriteName = "item_stg2_PeaceL_Front";
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
 			gameManagerObj.gbmSerifFotter.strArgument = strName;
-			gameManagerObj.gbmSerifFotter.intArgument = iType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			if(gameManagerObj.item3GetFlg){
 				gameManagerObj.gbmZmItem3.functionName = "peaceLClick";
 				gameManagerObj.gbmZmItem3.strArgument = "Back";
@@ -474,7 +474,7 @@ public class Stage2 : MonoBehaviour
 			gameManagerObj.uisZmItem4Img.spriteName = "item_stg2_SnowCrystalBlue";
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
 			gameManagerObj.gbmSerifFotter.strArgument = strName;
-			gameManagerObj.gbmSerifFotter.intArgument = iType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			break;
 			
 		case "Item5":
@@ -482,7 +482,7 @@ public class Stage2 : MonoBehaviour
 			gameManagerObj.uisZmItem5Img.spriteName = "item_IcePic";
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
 			gameManagerObj.gbmSerifFotter.strArgument = strName;
-			gameManagerObj.gbmSerifFotter.intArgument = iType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			break;
 			//-------------------------------------
 		case "Memo":
@@ -593,9 +593,9 @@ public class Stage2 : MonoBehaviour
 
 	void zoomEndClick(string[] argumentArr){
 		
-		int iType = int.Parse (argumentArr[0]);
+		int iZoomNumber = int.Parse (argumentArr[0]);
 		string strName = argumentArr[1];
-		gameManagerObj.baseZoomEndClick (strName,iType);
+		gameManagerObj.baseZoomEndClick (strName,iZoomNumber);
 
 		switch (strName){
 		case "Item1":
@@ -852,7 +852,7 @@ public class Stage2 : MonoBehaviour
 		gameManagerObj.baseCrystalClick ();
 	}
 
-	void puzzleTap(int dummyNUm){
+	void puzzleTap(int iPuzzleNum){
 		//パズルをクリアしているときは以下の処理を実行しない
 		if(bPazzleCompFlg || bPuzzlueRollingFlg){
 			return;
@@ -873,7 +873,7 @@ public class Stage2 : MonoBehaviour
 			if(hit.collider.gameObject.CompareTag("Puzzle")){
 				
 				//23
-				if(dummyNUm == 23 && !bPuzzle23SetFlg){
+				if(iPuzzleNum == 23 && !bPuzzle23SetFlg){
 					if(gameManagerObj.bItem1ChoiceFlg){
 						
 						uisPuzzle23.enabled = true;
@@ -897,7 +897,7 @@ public class Stage2 : MonoBehaviour
 					return;
 				}
 				//19
-				if(dummyNUm == 19 && !bPuzzle19SetFlg){
+				if(iPuzzleNum == 19 && !bPuzzle19SetFlg){
 					if(gameManagerObj.bItem2ChoiceFlg){
 						
 						uisPuzzle19.enabled = true;
@@ -920,7 +920,7 @@ public class Stage2 : MonoBehaviour
 					return;
 				}
 				//7
-				if(dummyNUm == 7 && !bPuzzle7SetFlg){
+				if(iPuzzleNum == 7 && !bPuzzle7SetFlg){
 					if(gameManagerObj.bItem3ChoiceFlg){
 						
 						uisPuzzle7.enabled = true;
@@ -945,7 +945,7 @@ public class Stage2 : MonoBehaviour
 				// A tap on tile 23 after its piece is set returns without rotating, so tile 23's
 				// value stays 1 once the piece is in. Tiles 7 and 19 have no such guard and keep
 				// rotating after their pieces are set.
-				if(dummyNUm == 23 && bPuzzle23SetFlg){
+				if(iPuzzleNum == 23 && bPuzzle23SetFlg){
 					bPuzzlueRollingFlg = false;
 					return;
 				}
@@ -955,9 +955,9 @@ public class Stage2 : MonoBehaviour
 				// Each tile's value steps 1→2→3→4→1, one step per 90° Rotate below, so the value
 				// stays in step with the visible rotation. Example: a tile at 4 is tapped, becomes
 				// 5, and wraps to 1.
-				puzzleNumArr[dummyNUm] = puzzleNumArr[dummyNUm] + 1;
-				if(puzzleNumArr[dummyNUm] > 4){
-					puzzleNumArr[dummyNUm] = 1;
+				puzzleNumArr[iPuzzleNum] = puzzleNumArr[iPuzzleNum] + 1;
+				if(puzzleNumArr[iPuzzleNum] > 4){
+					puzzleNumArr[iPuzzleNum] = 1;
 				}
 				
 				puzzleObj = hit.collider.gameObject;

@@ -287,9 +287,9 @@ public class Stage3 : MonoBehaviour {
 
 	// 持ち物画面内のアイテムをクリックしてハイライトONになったとき.
 	void itemChoiceOn(string[] argumentArr) {
-		int intVal = int.Parse(argumentArr[0]);
+		int iZoomNumber = int.Parse(argumentArr[0]);
 		string getItemType = argumentArr[1];
-		// Both branches are empty, so only baseItemChoiceOn has an effect. intVal is parsed but
+		// Both branches are empty, so only baseItemChoiceOn has an effect. iZoomNumber is parsed but
 		// not used.
 		if(bItem1ZoomFlg && getItemType == "Item2") {
 		} else if(bItem2ZoomFlg && getItemType == "Item1") {
@@ -362,18 +362,18 @@ public class Stage3 : MonoBehaviour {
 		
 		// argumentArr must hold at least two entries: [0] must parse as an int or int.Parse
 		// throws, and [1] is the zoom type.
-		int intVal = int.Parse(argumentArr[0]);
+		int iZoomNumber = int.Parse(argumentArr[0]);
 		string getZmType = argumentArr[1];
 		// Stage zoom objects are hidden or destroyed before the base zoom starts, so only the new
 		// target's objects remain.
 		zmObjAllNoneActive();
-		gameManagerObj.baseZoomStartClick(getZmType, intVal);
+		gameManagerObj.baseZoomStartClick(getZmType, iZoomNumber);
 
 		if(getZmType == "Item1") {
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(12, "Item");
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム終了メソッド名.
 			gameManagerObj.gbmSerifFotter.strArgument = getZmType; // ズーム終了メソッドの文字列引数.
-			gameManagerObj.gbmSerifFotter.intArgument = intVal; // ズーム終了メソッドの数値引数.
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム終了メソッドの数値引数.
 			// Marks the left half as the zoomed item. coalescenceCrystal reads this flag.
 			bItem1ZoomFlg = true;
 			// インベントリ内表示以外の場合、セリフ部分をクリックするとインベントリへ移動する（アイテムGet画像等）.
@@ -388,7 +388,7 @@ public class Stage3 : MonoBehaviour {
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(13, "Item");
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム終了メソッド名.
 			gameManagerObj.gbmSerifFotter.strArgument = getZmType; // ズーム終了メソッドの文字列引数.
-			gameManagerObj.gbmSerifFotter.intArgument = intVal; // ズーム終了メソッドの数値引数.
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム終了メソッドの数値引数.
 			bItem2ZoomFlg = true;
 			// インベントリ内表示以外の場合、セリフ部分をクリックするとインベントリへ移動する（アイテムGet画像等）.
 			if(gameManagerObj.item2GetFlg) {
@@ -402,7 +402,7 @@ public class Stage3 : MonoBehaviour {
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(11, "Item");
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム終了メソッド名.
 			gameManagerObj.gbmSerifFotter.strArgument = getZmType; // ズーム終了メソッドの文字列引数.
-			gameManagerObj.gbmSerifFotter.intArgument = intVal; // ズーム終了メソッドの数値引数.
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム終了メソッドの数値引数.
 			gameManagerObj.uisZmItem3Img.spriteName = "item_stg3_SnowCrystalOrange";
 		} else if(getZmType == "Crystal") {
 			gameManagerObj.goLoadPrefab = (GameObject)Resources.Load ("Prefabs/GameSecne/Stage3/CrystalBlue", typeof(GameObject));
@@ -476,9 +476,9 @@ public class Stage3 : MonoBehaviour {
 	
 	void zoomEndClick(string[] argumentArr) {
 		// Same argument layout as zoomStartClick: [0] is an int, [1] is the zoom type.
-		int intVal = int.Parse(argumentArr[0]);
+		int iZoomNumber = int.Parse(argumentArr[0]);
 		string getZmType = argumentArr[1];
-		gameManagerObj.baseZoomEndClick(getZmType, intVal);
+		gameManagerObj.baseZoomEndClick(getZmType, iZoomNumber);
 		
 		bItem1ZoomFlg = false;
 		bItem2ZoomFlg = false;

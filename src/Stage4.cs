@@ -317,8 +317,8 @@ public class Stage4 : MonoBehaviour
 	   			//ローカル位置、座標、回転、スケールを調整
 	   			//=====
 				gameManagerObj.ajustInstantiateObj(goBlueCrystal, gameManagerObj.goPanelView1, new Vector3(0,0,0));
-				TweenPosition tpID0 = (TweenPosition)goBlueCrystal.GetComponent("TweenPosition");
-				tpID0.enabled = false;
+				TweenPosition tpBlueCrystal = (TweenPosition)goBlueCrystal.GetComponent("TweenPosition");
+				tpBlueCrystal.enabled = false;
 			}
 
 			// ギャラリーカード落下用フラグ
@@ -331,10 +331,10 @@ public class Stage4 : MonoBehaviour
 				//=====
 	  		   	gameManagerObj.ajustInstantiateObj(gameManagerObj.goGalleryItem, gameManagerObj.goPanelView1, new Vector3(0,0,0));
 				// カードの位置調整
-				TweenPosition tpID1 = (TweenPosition)gameManagerObj.goGalleryItem.GetComponent("TweenPosition");
+				TweenPosition tpGalleryItem = (TweenPosition)gameManagerObj.goGalleryItem.GetComponent("TweenPosition");
 				// The tween is disabled so the card sits at its resting place rather than falling
 				// again each time the view is entered.
-				tpID1.enabled = false;
+				tpGalleryItem.enabled = false;
 			}
 
 			gameManagerObj.view5CommonObjDestroy();
@@ -508,8 +508,8 @@ public class Stage4 : MonoBehaviour
 	private void itemChoiceOn(string[] argumentArr){
 		// Parsed but not used. argumentArr must still hold a numeric first element, or int.Parse
 		// throws before the base call runs.
-		int argument1 = int.Parse (argumentArr [0]);
-		string argument2 = argumentArr [1];
+		int iZoomNumber = int.Parse (argumentArr [0]);
+		string strZoomType = argumentArr [1];
 		gameManagerObj.baseItemChoiceOn(argumentArr);
 	}
 	
@@ -569,10 +569,10 @@ public class Stage4 : MonoBehaviour
 	//====
 	private void zoomStartClick(string[] argumentArr){
 		// 引数を分解
-		int argument1 = int.Parse (argumentArr [0]);
+		int iZoomNumber = int.Parse (argumentArr [0]);
 		// argumentArr must hold at least two elements, the first numeric. Every caller in this
 		// class passes {"1", name}.
-		string argument2 = argumentArr [1];
+		string strZoomType = argumentArr [1];
 		//全てのズームオブジェクトを一旦非アクティブ
 		//=====
 		zmObjAllNoneActive();
@@ -581,13 +581,13 @@ public class Stage4 : MonoBehaviour
 		gameManagerObj.baseZoomStartClick(argumentArr[1], int.Parse(argumentArr[0]));
     	//各アイテムでセット
     	//=====
-		if(argument2 == "Item1"){
+		if(strZoomType == "Item1"){
 			// Itemズームセリフ14を開始-トーク開始
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(14, "Item");
 			// セリフフォーター.ファンクションネームにアイテム名セット
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
-			gameManagerObj.gbmSerifFotter.strArgument = argument2;
-			gameManagerObj.gbmSerifFotter.intArgument = argument1;
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			// The combine handler on an item image is set only once the item is held, so a zoom
 			// shown before pickup does not offer combining.
 			if(gameManagerObj.item1GetFlg){
@@ -597,13 +597,13 @@ public class Stage4 : MonoBehaviour
 				gameManagerObj.gbmZmItem1.strArgument = string.Empty;
 			}
 			gameManagerObj.uisZmItem1Img.spriteName = "item_stg4_CrystalRed";
-		}else if(argument2 == "Item2"){
+		}else if(strZoomType == "Item2"){
 			// Itemズームセリフ15を開始-トーク開始
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(15, "Item");
 			// セリフフォーター.ファンクションネームにアイテム名セット
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
-			gameManagerObj.gbmSerifFotter.strArgument = argument2;
-			gameManagerObj.gbmSerifFotter.intArgument = argument1;
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			if(gameManagerObj.item2GetFlg){
 				//アイテムクリック時に、二つを合成を問うメソッドをセット
 				gameManagerObj.gbmZmItem2.functionName = "coalescenceCrystal";	
@@ -611,21 +611,21 @@ public class Stage4 : MonoBehaviour
 				gameManagerObj.gbmZmItem2.strArgument = string.Empty;
 			}
 			gameManagerObj.uisZmItem2Img.spriteName = "item_stg4_CrystalYellow";
-		}else if(argument2 == "Item3"){
+		}else if(strZoomType == "Item3"){
 			// Itemズームセリフ16を開始-トーク開始
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(16, "Item");
 			// セリフフォーター.ファンクションネームにアイテム名セット
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
-			gameManagerObj.gbmSerifFotter.strArgument = argument2;
-			gameManagerObj.gbmSerifFotter.intArgument = argument1;
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			gameManagerObj.uisZmItem3Img.spriteName = "item_stg4_CrystalBlue";
-		}else if(argument2 == "Item4"){
+		}else if(strZoomType == "Item4"){
 			// Itemズームセリフ18を開始-トーク開始
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(18, "Item");
 			// セリフフォーター.ファンクションネームにアイテム名セット
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
-			gameManagerObj.gbmSerifFotter.strArgument = argument2;
-			gameManagerObj.gbmSerifFotter.intArgument = argument1;
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			// These zoom flags record which half of the rope-plus-branch pair is on screen.
 			// createLongBranch checks them.
 			bItem4ZoomFlg = true;
@@ -636,15 +636,15 @@ public class Stage4 : MonoBehaviour
 				gameManagerObj.gbmZmItem4.strArgument = string.Empty;
 			}
 			gameManagerObj.uisZmItem4Img.spriteName = "item_stg4_rope";
-		}else if(argument2 == "Item5"){
+		}else if(strZoomType == "Item5"){
 			// Itemズームセリフ17を開始-トーク開始
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(17, "Item");
 			// セリフフォーター.ファンクションネームにアイテム名セット
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
-			gameManagerObj.gbmSerifFotter.strArgument = argument2;
-			gameManagerObj.gbmSerifFotter.intArgument = argument1;
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			gameManagerObj.uisZmItem5Img.spriteName = "item_IcePic";
-		}else if(argument2 == "Item6"){
+		}else if(strZoomType == "Item6"){
 			bItem6ZoomFlg = true;
 			// The long-branch sprite lives in a different atlas, so the atlas must be swapped
 			// before the sprite name is set, or the name is looked up in the wrong atlas.
@@ -663,21 +663,21 @@ public class Stage4 : MonoBehaviour
 			}
 			// セリフフォーター.ファンクションネームにアイテム名セット
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
-			gameManagerObj.gbmSerifFotter.strArgument = argument2;
-			gameManagerObj.gbmSerifFotter.intArgument = argument1;
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			if(gameManagerObj.item6GetFlg){
 				//アイテムクリック時に、二つを合成を問うメソッドをセット
 				gameManagerObj.gbmZmItem6.functionName = "createLongBranch";	// ロングブランチ作成フラグを立て、ロングブランチ作成を開始
 				gameManagerObj.gbmZmItem6.intArgument = 0;
 				gameManagerObj.gbmZmItem6.strArgument = string.Empty;
 			}
-		}else if(argument2 == "Item7"){
+		}else if(strZoomType == "Item7"){
 			// Itemズームセリフ20を開始-トーク開始
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(20, "Item");
 			// セリフフォーター.ファンクションネームにアイテム名セット
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
-			gameManagerObj.gbmSerifFotter.strArgument = argument2;
-			gameManagerObj.gbmSerifFotter.intArgument = argument1;
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType;
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 			gameManagerObj.uisZmItem7Img.spriteName = "item_stg4_SnowCrystalPink";
 		}else if(argumentArr[1] == "AngelUnder"){
 			// The angel lock zoom is built once and then only toggled. The digit sprites are
@@ -773,9 +773,9 @@ public class Stage4 : MonoBehaviour
 	//ズームイージング終了用メソッド
 	//====
 	private void zoomEndClick(string[] argumentArr){
-		int argument1 = int.Parse(argumentArr[0]);
-		string argument2 = argumentArr[1];
-		gameManagerObj.baseZoomEndClick(argument2, argument1);
+		int iZoomNumber = int.Parse(argumentArr[0]);
+		string strZoomType = argumentArr[1];
+		gameManagerObj.baseZoomEndClick(strZoomType, iZoomNumber);
 		//ズーム用フラグ初期化
 		bItem4ZoomFlg = false;
 		bItem6ZoomFlg = false;
@@ -783,12 +783,12 @@ public class Stage4 : MonoBehaviour
 		//閉じたオブジェクトによって、次に表示するズームオブジェクトを分岐
 		//=====
 		
-        if(argument2 == "Bag") {
+        if(strZoomType == "Bag") {
 		    GameObject.Destroy(goIcePick);
 			goIcePick = null;
 			GameObject.Destroy(goRope);
 			goRope = null;
-	    }else if(argument2 == "Item1"){
+	    }else if(strZoomType == "Item1"){
 			// If Item1 is still not taken when its zoom closes, the view goes back to the opened
 			// angel shelf and the red crystal is placed again.
 			if(!gameManagerObj.item1GetFlg){
@@ -808,7 +808,7 @@ public class Stage4 : MonoBehaviour
 				//=====
 				gameManagerObj.ajustInstantiateObj(goZmCrystalRed, gameManagerObj.goZmAngelUnder, new Vector3(0,0,0));
 			}
-		}else if(argument2 == "Item4"){
+		}else if(strZoomType == "Item4"){
 			if(!gameManagerObj.item4GetFlg){
 				// バッグズームに戻る
 				zoomArr = new string[2]{"1", "Bag"};
@@ -824,7 +824,7 @@ public class Stage4 : MonoBehaviour
 					goRope.SetActive(true);
 				}
 			}
-		}else if(argument2 == "Item5"){
+		}else if(strZoomType == "Item5"){
 			if(!gameManagerObj.item5GetFlg){
 				zoomArr = new string[2]{"1", "Bag"};
 				zoomStartClick(zoomArr);
@@ -839,7 +839,7 @@ public class Stage4 : MonoBehaviour
 					goIcePick.SetActive(true);
 				}
 			}
-		}else if(argument2 == "Item7"){
+		}else if(strZoomType == "Item7"){
 			// If Item7 is still not taken when its zoom closes, the view goes back to the opened
 			// queen shelf and the crystal is placed again.
 			if(!gameManagerObj.item7GetFlg){
@@ -859,10 +859,10 @@ public class Stage4 : MonoBehaviour
 				//=====
 				gameManagerObj.ajustInstantiateObj(goCrystal, gameManagerObj.goPanelZoom, new Vector3(0,0,0));
 			}
-		}else if(argument2 == "AngelUnder"){
+		}else if(strZoomType == "AngelUnder"){
 	   		GameObject.Destroy(goZmLockOnAngel);
 			goZmLockOnAngel = null;
-		}else if(argument2 == "QueenUnder"){
+		}else if(strZoomType == "QueenUnder"){
 	   		// The queen zoom owns the lock and the crystals set on it. All are destroyed together
 	   		// so the next zoom open rebuilds them from the take flags.
 	   		GameObject.Destroy(goZmLockOnQueen);
@@ -875,7 +875,7 @@ public class Stage4 : MonoBehaviour
 			goCrystalYellowOnLock = null;
 			goCrystalBlueOnLock = null;
 			goCrystal = null;
-		}else if(argument2 == "PoleRight"){
+		}else if(strZoomType == "PoleRight"){
 	   		GameObject.Destroy(goReliefRightPass);	
 			goReliefRightPass = null;
 		}

@@ -418,7 +418,7 @@ public class Stage5: MonoBehaviour {
 	//選択ONアイテム演出
 	private void itemChoiceOn(string[] argumentArr){
 		int paramState = int.Parse(argumentArr[0]);
-		string paramNonActiveList = argumentArr[1];
+		string paramName = argumentArr[1];
 		
 		//共通ゾーン変更
 		gameManagerObj.baseItemChoiceOn(argumentArr);

@@ -303,18 +303,18 @@ public class Stage6 : MonoBehaviour
 	//バックにあるアイテムをクリック
 	void itemChoiceOn(string[] argumentArr){ 
 		//引継ぎ用変数
-		int iTmpNumber = int.Parse(argumentArr[0]);
+		int iZoomNumber = int.Parse(argumentArr[0]);
 		string strItemName = argumentArr[1];
 		//機能実行
 		gameManagerObj.baseItemChoiceOn(argumentArr);
 	}
 	//イベント発生準備（使って地拡大文作るのなら・・・）
 	void zoomStartClick(string[] argumentArr){
-		int iTmpNumber = int.Parse(argumentArr[0]);
+		int iZoomNumber = int.Parse(argumentArr[0]);
 		string strItemName = argumentArr[1];
 		zmObjAllNoneActive();
 
-		gameManagerObj.baseZoomStartClick(strItemName,iTmpNumber);
+		gameManagerObj.baseZoomStartClick(strItemName,iZoomNumber);
 
 		//オリジナル処理
 		switch (strItemName){
@@ -322,7 +322,7 @@ public class Stage6 : MonoBehaviour
 				gameManagerObj.GCtalkingframemanager.StartTalkingSolo(27,"Item");
 				gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick";
 				gameManagerObj.gbmSerifFotter.strArgument = strItemName;
-				gameManagerObj.gbmSerifFotter.intArgument = iTmpNumber;
+				gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber;
 				// Once the red crystal is owned, tapping its zoom calls coalescenceCrystal instead
 				// of the default action.
 				if(gameManagerObj.item1GetFlg){
@@ -459,9 +459,9 @@ public class Stage6 : MonoBehaviour
 	}
 	//イベント終了（使って拡大文作るのなら・・・） 
 	void zoomEndClick(string[] argumentArr){
-		int iTmpNumber = int.Parse(argumentArr[0]);
+		int iZoomNumber = int.Parse(argumentArr[0]);
 		string strItemName = argumentArr[1];
-		gameManagerObj.baseZoomEndClick(strItemName,iTmpNumber);
+		gameManagerObj.baseZoomEndClick(strItemName,iZoomNumber);
 
 		bItem4ZoomFlg = false;
 		bItem6ZoomFlg = false;
@@ -709,10 +709,10 @@ public class Stage6 : MonoBehaviour
 	}
 	//アルファベットのクリック。
 	void alphabetCrystalClick(string[] argumentArr){
-		int iTmpNumber = int.Parse(argumentArr[0]);
-		string strItemName = argumentArr[1];
+		int iTextIndex = int.Parse(argumentArr[0]);
+		string strFileType = argumentArr[1];
 
-		gameManagerObj.GCtalkingframemanager.StartTalkingSolo(iTmpNumber,strItemName);
+		gameManagerObj.GCtalkingframemanager.StartTalkingSolo(iTextIndex,strFileType);
 	}
 
 	/// <summary>

@@ -1096,7 +1096,7 @@ public class Stage7 : MonoBehaviour {
 	//***************************************
 	// パズルをタップしちゃう。。
 	//***************************************
-	private void puzzleTap(int dummyNUm) {
+	private void puzzleTap(int iPuzzleNum) {
 		
 		// Once solved the grid is frozen, so later taps cannot undo the solution that chairClick
 		// depends on.
@@ -1106,7 +1106,7 @@ public class Stage7 : MonoBehaviour {
 		
 		// The tap is checked again with a raycast from the current pointer position, and only a
 		// hit on an object tagged "Puzzle" within 10 units flips tiles; the tile index itself
-		// comes from dummyNUm, not from the object that was hit.
+		// comes from iPuzzleNum, not from the object that was hit.
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		// Check screen touch
 
@@ -1118,24 +1118,24 @@ public class Stage7 : MonoBehaviour {
 				// Tiles are numbered 1 to 16 in a 4x4 grid; index 0 of puzzleNumArr is never
 				// flipped and stays 0, which is why correctWord begins with "0". Tapping a tile
 				// toggles it and its up, down, left and right neighbours that exist.
-				puzzleNumArr[dummyNUm]++;
+				puzzleNumArr[iPuzzleNum]++;
 				
-				if (puzzleNumArr[dummyNUm] > 1) {
-					puzzleNumArr[dummyNUm] = 0;
+				if (puzzleNumArr[iPuzzleNum] > 1) {
+					puzzleNumArr[iPuzzleNum] = 0;
 				}
 				puzzleObj = hit.collider.gameObject;
 				
 				UISprite uisTapImg = (UISprite)puzzleObj.GetComponent("UISprite");
 
-				if (puzzleNumArr[dummyNUm] == 0) { 
+				if (puzzleNumArr[iPuzzleNum] == 0) { 
 					uisTapImg.spriteName = "stg7_stg4ZmPoleLeft_OFF";
 				} else {
 					uisTapImg.spriteName = "stg7_stg4ZmPoleLeft_ON";
 				}
 				
 				// 今の場所が5-16のパターンは上がある
-				if (dummyNUm >= 5) {
-					iUpperPos = dummyNUm - 4;
+				if (iPuzzleNum >= 5) {
+					iUpperPos = iPuzzleNum - 4;
 					// 上の箱の名前を取得
 					changeObj 	= goZmPuzzle.transform.FindChild("Puzzle" + iUpperPos.ToString()).gameObject;
 					uisChangeObj = (UISprite)changeObj.GetComponent("UISprite");
@@ -1151,8 +1151,8 @@ public class Stage7 : MonoBehaviour {
 					uisChangeObj = null;
 				}
 				// 今の場所が1-12のパターンは下がある
-				if (dummyNUm <= 12) {
-					iUnderPos = dummyNUm + 4;
+				if (iPuzzleNum <= 12) {
+					iUnderPos = iPuzzleNum + 4;
 					// 下の箱の名前を取得
 					changeObj 	= goZmPuzzle.transform.FindChild("Puzzle" + iUnderPos.ToString()).gameObject;
 					uisChangeObj = (UISprite)changeObj.GetComponent("UISprite");
@@ -1169,8 +1169,8 @@ public class Stage7 : MonoBehaviour {
 				}
 				
 				// 今の場所が 4,8,12,16 以外は右がある
-				if (dummyNUm %4 > 0 ) {
-					iRightPos = dummyNUm + 1;
+				if (iPuzzleNum %4 > 0 ) {
+					iRightPos = iPuzzleNum + 1;
 					// 右の箱の名前を取得
 					changeObj 	= goZmPuzzle.transform.FindChild("Puzzle" + iRightPos.ToString()).gameObject;
 					uisChangeObj = (UISprite)changeObj.GetComponent("UISprite");
@@ -1187,8 +1187,8 @@ public class Stage7 : MonoBehaviour {
 				}
 				
 				// 今の場所が 1,5,9,13 以外は左がある
-				if (dummyNUm %4 != 1 ) {
-					iLeftPos = dummyNUm - 1;
+				if (iPuzzleNum %4 != 1 ) {
+					iLeftPos = iPuzzleNum - 1;
 					// 左の箱の名前を取得
 					changeObj 	= goZmPuzzle.transform.FindChild("Puzzle" + iLeftPos.ToString()).gameObject;
 					uisChangeObj = (UISprite)changeObj.GetComponent("UISprite");

@@ -466,11 +466,11 @@ public class Stage9 : MonoBehaviour {
 	//＜ズーム画面・インベントリ時のみ タップで呼ばれる処理＞
 	// アイテムアイコンの選択用
 	private void itemChoiceOn (string[] argumentArr) { //　▼アイテムアイコン選択処理 引数：argumentsArr の配列 [0] はズームフラグ / [1] は固有ID名
-		int argumentOne = int.Parse(argumentArr[0]); // 送られて来たズームフラグを変数に代入
-		string argumentTwo = argumentArr[1]; // 送られて来たアイテム要素を変数に代入
+		int iZoomNumber = int.Parse(argumentArr[0]); // 送られて来たズームフラグを変数に代入
+		string strZoomType = argumentArr[1]; // 送られて来たアイテム要素を変数に代入
 		
-		if (bItem1ZoomFlg && argumentTwo == "Item2") {} // ズーム画面中のアイテム演出中はインベントリのアイテムタップキャンセル※簡易的に直す場合 else if を if にする
-		else if (bItem2ZoomFlg && argumentTwo == "Item1") {} // ズーム画面中のアイテム演出中はインベントリのアイテムタップキャンセル※簡易的に直す場合 else if を if にする
+		if (bItem1ZoomFlg && strZoomType == "Item2") {} // ズーム画面中のアイテム演出中はインベントリのアイテムタップキャンセル※簡易的に直す場合 else if を if にする
+		else if (bItem2ZoomFlg && strZoomType == "Item1") {} // ズーム画面中のアイテム演出中はインベントリのアイテムタップキャンセル※簡易的に直す場合 else if を if にする
 		
 		gameManagerObj.baseItemChoiceOn (argumentArr); // 基本処理
 	} // ▲アイテムアイコン選択処理
@@ -483,14 +483,14 @@ public class Stage9 : MonoBehaviour {
 	private void zoomStartClick (string[] argumentArr) {
 		// Same argument format as the other callbacks: [0] is the numeric zoom flag and [1] is the
 		// element name.
-		int argumentOne = int.Parse(argumentArr[0]); // 送られて来たズームフラグを変数に代入
-		string argumentTwo = argumentArr[1]; // 送られて来たアイテム要素を変数に代入
+		int iZoomNumber = int.Parse(argumentArr[0]); // 送られて来たズームフラグを変数に代入
+		string strZoomType = argumentArr[1]; // 送られて来たアイテム要素を変数に代入
 		// Stage objects are cleared before the base zoom and the switch below, so the case that
 		// runs can rebuild only its own pieces.
 		zmObjAllNoneActive(); // ステージ独自処理(ズーム画面)を入れる為、先にズーム状態のオブジェクトをすべてinactiveにしておく
-		gameManagerObj.baseZoomStartClick(argumentTwo, argumentOne); // GameManagerスクリプトの基本動作スクリプトへ
+		gameManagerObj.baseZoomStartClick(strZoomType, iZoomNumber); // GameManagerスクリプトの基本動作スクリプトへ
 
-		switch (argumentTwo) {
+		switch (strZoomType) {
 		// Each item case points the dialogue footer at zoomEndClick with the same arguments, so
 		// closing the dialogue also ends this zoom.
 		case "Item1" : // 雪の塊I
@@ -501,8 +501,8 @@ public class Stage9 : MonoBehaviour {
 			//〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(36, "Item"); // 会話スタート：引数の数は会話して、会話時に出てくる言葉が入っているデータベースの番号
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.strArgument = argumentTwo; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.intArgument = argumentOne; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム画面を終了する
 			
 			// ズーム演出
 			gameManagerObj.uisZmItem1Img.spriteName = "item_stg9_BlockI"; // ズーム画面表示
@@ -521,8 +521,8 @@ public class Stage9 : MonoBehaviour {
 			//〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(37, "Item"); // 会話スタート：引数の数は会話して、会話時に出てくる言葉が入っているデータベースの番号
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.strArgument = argumentTwo; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.intArgument = argumentOne; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム画面を終了する
 
 			// ズーム演出
 			gameManagerObj.uisZmItem2Img.spriteName = "item_stg9_BlockC"; // ズーム画面表示
@@ -541,8 +541,8 @@ public class Stage9 : MonoBehaviour {
 			//〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(38, "Item"); // 会話スタート：引数の数は会話して、会話時に出てくる言葉が入っているデータベースの番号
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.strArgument = argumentTwo; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.intArgument = argumentOne; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム画面を終了する
 			
 			// ズーム演出
 			gameManagerObj.uisZmItem3Img.spriteName = "item_stg9_BlockE"; // ズーム画面表示
@@ -556,8 +556,8 @@ public class Stage9 : MonoBehaviour {
 			//〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(39, "Item"); // 会話スタート：引数の数は会話して、会話時に出てくる言葉が入っているデータベースの番号
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.strArgument = argumentTwo; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.intArgument = argumentOne; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム画面を終了する
 			
 			// ズーム演出
 			gameManagerObj.uisZmItem4Img.spriteName = "item_stg9_BlockN"; // ズーム画面表示
@@ -577,8 +577,8 @@ public class Stage9 : MonoBehaviour {
 			//〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(17, "Item"); // 会話スタート：引数の数は会話して、会話時に出てくる言葉が入っているデータベースの番号
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.strArgument = argumentTwo; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.intArgument = argumentOne; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム画面を終了する
 			
 			// ズーム演出
 			gameManagerObj.uisZmItem5Img.spriteName = "item_IcePic"; // ズーム画面表示
@@ -593,8 +593,8 @@ public class Stage9 : MonoBehaviour {
 			//〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(40, "Item"); // 会話スタート：引数の数は会話して、会話時に出てくる言葉が入っているデータベースの番号
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.strArgument = argumentTwo; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.intArgument = argumentOne; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム画面を終了する
 			
 			// ズーム演出
 			gameManagerObj.uisZmItem6Img.spriteName = "item_stg9_BlockO"; // ズーム画面表示
@@ -613,8 +613,8 @@ public class Stage9 : MonoBehaviour {
 			//〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜〜
 			gameManagerObj.GCtalkingframemanager.StartTalkingSolo(41, "Item"); // 会話スタート：引数の数は会話して、会話時に出てくる言葉が入っているデータベースの番号
 			gameManagerObj.gbmSerifFotter.functionName = "zoomEndClick"; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.strArgument = argumentTwo; // ズーム画面を終了する
-			gameManagerObj.gbmSerifFotter.intArgument = argumentOne; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.strArgument = strZoomType; // ズーム画面を終了する
+			gameManagerObj.gbmSerifFotter.intArgument = iZoomNumber; // ズーム画面を終了する
 			
 			// ズーム演出
 			gameManagerObj.uisZmItem7Img.spriteName = "item_stg9_SnowCrystalBlack"; // ズーム画面表示
@@ -783,15 +783,15 @@ public class Stage9 : MonoBehaviour {
 	// 引数：背景オブジェクトと同じ配列argumentsArr(ズームフラグと固有名)
 	// Item1 / Item2 / Item3 / Item4 / Item5 / Item6 / Item7 / Pole / Crystal / DevilTop / QueenTop / AngelTop / AngelUnder
 	private void zoomEndClick (string[] argumentArr) {
-		int argumentOne = int.Parse(argumentArr[0]); // 送られて来たズームフラグを変数に代入
-		string argumentTwo = argumentArr[1]; //送られて来たアイテム要素を変数に代入
-		gameManagerObj.baseZoomEndClick(argumentTwo, argumentOne); // GameManagerスクリプトの基本動作スクリプトへ
+		int iZoomNumber = int.Parse(argumentArr[0]); // 送られて来たズームフラグを変数に代入
+		string strZoomType = argumentArr[1]; //送られて来たアイテム要素を変数に代入
+		gameManagerObj.baseZoomEndClick(strZoomType, iZoomNumber); // GameManagerスクリプトの基本動作スクリプトへ
 
 		// Both item zoom flags are cleared on every zoom end, whatever element closed.
 		bItem1ZoomFlg = false; // 固有演出で使用するズームフラグ
 		bItem2ZoomFlg = false; // 固有演出で使用するズームフラグ
 		
-		switch (argumentTwo) {
+		switch (strZoomType) {
 		case "Item1" :
 			// アイテムを入手していない場合のみ処理が入る
 			// ステージ独自処理 棚他ズーム演出・オブジェクトの出現
