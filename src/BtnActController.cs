@@ -116,7 +116,7 @@ public class BtnActController : MonoBehaviour {
 				UISprite uisTarget = (UISprite)resHelpPanel.GetComponent("UISprite");
 				uisTarget.spriteName = "Top_Help2";
 			} else {
-				Destroy((GameObject)resHelpPanel);
+				Destroy(resHelpPanel);
 				resHelpPanel = null;
 				Resources.UnloadUnusedAssets();
 				itapCnt = 0;
@@ -131,7 +131,7 @@ public class BtnActController : MonoBehaviour {
 	}
 
 	public void delHelpObj() {
-		Destroy((GameObject)resHelpPanel);
+		Destroy(resHelpPanel);
 		resHelpPanel = null;
 		Resources.UnloadUnusedAssets();
 		itapCnt = 0;

@@ -183,7 +183,7 @@ public class ClearSceneController : MonoBehaviour {
 			// TweenPosition is turned off so iTween alone moves the gallery button, 10 units down
 			// and back, one second each way.
 			TweenPosition tGalley = (TweenPosition)goGalley.GetComponent("TweenPosition");
-			((TweenPosition)tGalley).enabled = false;
+			tGalley.enabled = false;
 			iTween.MoveTo(goGalley, iTween.Hash("y", goGalley.transform.localPosition.y - 10, "easeType", "linear", "looptype",iTween.LoopType.pingPong, "isLocal", true,"time",1.0));
 		} else {
 			// imro広告
@@ -281,7 +281,7 @@ public class ClearSceneController : MonoBehaviour {
 	/// </summary>
 	public void homeMove() {
 		AudioMng.instance.playSE("asButtonSE");
-		Destroy((GameObject)goPrticle);
+		Destroy(goPrticle);
 		goPrticle = null;
 		Resources.UnloadUnusedAssets();
 		Application.LoadLevel("TopScene");
@@ -292,24 +292,24 @@ public class ClearSceneController : MonoBehaviour {
 	/// half-second wait before loading.
 	/// </summary>
 	public IEnumerator roomSelectMove() {
-		Destroy((GameObject)goPrticle);
+		Destroy(goPrticle);
 		goPrticle = null;
 		AudioMng.instance.playSE("asButtonSE");
-		yield return new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(waitTime);
 		Application.LoadLevel("RoomSelectScene");
 	}
 
 	public IEnumerator gallerySceneMove() {
-		Destroy((GameObject)goPrticle);
+		Destroy(goPrticle);
 		goPrticle = null;
-		yield return new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(waitTime);
 		Application.LoadLevel("GalleryScene");
 	}
 
 	public IEnumerator nextStageMove() {
-		Destroy((GameObject)goPrticle);
+		Destroy(goPrticle);
 		goPrticle = null;
-		yield return new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(waitTime);
 		int nextStage = GameinfoScript.challengeStageNum;
 		Application.LoadLevel("StageStart");
 	}

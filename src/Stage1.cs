@@ -640,8 +640,7 @@ public class Stage1 : MonoBehaviour {
 			// shelf and recreates the carrot, because the shelf zoom was replaced when the item
 			// zoom opened.
 			if(!gameManagerObj.item1GetFlg) {
-				string[] strAngelUnderArr = new string[]{"1", "AngelUnder"};
-				zoomStartClick(strAngelUnderArr);
+				zoomStartClick(new string[]{"1", "AngelUnder"});
 				gameManagerObj.gbmZmAngelUnder.strArgument = "Close";
 				gameManagerObj.uisZmAngelUnderCover.spriteName = "bg3_ZmShelfOpen";
 				gameManagerObj.goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Stage1/Carrot", typeof(GameObject));
@@ -651,14 +650,12 @@ public class Stage1 : MonoBehaviour {
 			break;
 		case "Item4":
 			if(!gameManagerObj.item4GetFlg) {
-				string[] strLakeArr = new string[]{"1", "Lake"};
-				zoomStartClick(strLakeArr);
+				zoomStartClick(new string[]{"1", "Lake"});
 			}
 			break;
 		case "Item6":
 			if(!gameManagerObj.item6GetFlg) {
-				string[] strThroneArr = new string[]{"1", "Throne"};
-				zoomStartClick(strThroneArr);
+				zoomStartClick(new string[]{"1", "Throne"});
 			}
 			break;
 		// Closing the Throne or Lake zoom removes its item object, so it can be created fresh next

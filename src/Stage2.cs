@@ -44,7 +44,6 @@ public class Stage2 : MonoBehaviour
 	private bool bPuzzle19SetFlg;
 	private bool bPuzzle23SetFlg;
 	private bool bView6TalkFlg;
-	private GameObject puzzleObj;
 	private string puzzleStr;
 	private string strLockWord = "1589";
 	private string secretWordShelf = "6425";
@@ -606,10 +605,9 @@ public class Stage2 : MonoBehaviour
 		case "Item4":
 			if(!gameManagerObj.item4GetFlg){
 				//zmBok
-				string[] zoomArr = new string[]{"1","Box"};
 				// zoomStartClick runs first because it rebuilds goZmBox and sets uisZmBox,
 				// gbmZmBox and goZmBoxMark, which the lines below depend on.
-				zoomStartClick (zoomArr);
+				zoomStartClick (new string[]{"1","Box"});
 				uisZmBox.spriteName = "stg2_bg4ZmChair_ZmBoxOpen";
 				gbmZmBox.strArgument = "Close";
 				goZmBoxMark.SetActive(false);
@@ -635,8 +633,7 @@ public class Stage2 : MonoBehaviour
 			Destroy (goZmBox);
 			goZmBox = null;
 			//call zmThrone
-			string[] throneZoomArr = new string[]{"1","Throne"};
-			zoomStartClick (throneZoomArr);
+			zoomStartClick (new string[]{"1","Throne"});
 			break;
 		case "Puzzle":
 			// Deactivated, not destroyed, so the tile state inside the prefab is kept for the next
@@ -960,8 +957,7 @@ public class Stage2 : MonoBehaviour
 					puzzleNumArr[iPuzzleNum] = 1;
 				}
 				
-				puzzleObj = hit.collider.gameObject;
-				puzzleObj.transform.Rotate(0, 0, 90f);
+				hit.collider.gameObject.transform.Rotate(0, 0, 90f);
 				
 				// Builds a 31-character string from tiles 0..30 in index order, one digit per
 				// tile, to compare against the two accepted answers. The array must keep exactly

@@ -47,7 +47,6 @@ public class Stage7 : MonoBehaviour {
 	private string 					correctWord	= "01111111111111111";
 	private int[]					puzzleNumArr;
 	private string[] 				alphabetArr	= null;
-	private GameObject				puzzleObj;
 	private string					puzzleStr;
 				
 	
@@ -1123,9 +1122,7 @@ public class Stage7 : MonoBehaviour {
 				if (puzzleNumArr[iPuzzleNum] > 1) {
 					puzzleNumArr[iPuzzleNum] = 0;
 				}
-				puzzleObj = hit.collider.gameObject;
-				
-				UISprite uisTapImg = (UISprite)puzzleObj.GetComponent("UISprite");
+				UISprite uisTapImg = (UISprite)hit.collider.gameObject.GetComponent("UISprite");
 
 				if (puzzleNumArr[iPuzzleNum] == 0) { 
 					uisTapImg.spriteName = "stg7_stg4ZmPoleLeft_OFF";

@@ -142,7 +142,6 @@ public class TalkingFrameManager : MonoBehaviour {
     //ヒントテキストを表示
 	private int iHintTxtIndex;
     private GameObject goHintImg;
-    private string sEndStr;
 
     void Awake() {
 		gameManagerObj = goMngBoj.GetComponent<GameManager>();
@@ -637,24 +636,21 @@ public class TalkingFrameManager : MonoBehaviour {
             case "Stg08" :
             case "Stg09" :
             case "Stg10" :
-			    sEndStr = stLoadText[TempTextIndex, 7];
-				if( "End" == sEndStr ) {
+				if( "End" == stLoadText[TempTextIndex, 7] ) {
 					EndTalking();
 				} else {
 					StartTalkingSolo( TempTextIndex += 1, fileType );
 				}
 			break;
         	case "Common" :
-			    sEndStr = stLoadTextCommon[TempTextIndexCommon, 7];
-				if( "End" == sEndStr ) {
+				if( "End" == stLoadTextCommon[TempTextIndexCommon, 7] ) {
 					EndTalking();
 				} else {
 					StartTalkingSolo( TempTextIndexCommon += 1, fileType );
 				}
 			break;
         	case "Item" :
-                sEndStr = stLoadTextItem[TempTextIndexItem, 7];
-				if( "End" == sEndStr ) {
+				if( "End" == stLoadTextItem[TempTextIndexItem, 7] ) {
 					EndTalking();
 				} else {
 					StartTalkingSolo( TempTextIndexItem += 1, fileType );
@@ -962,8 +958,7 @@ public class TalkingFrameManager : MonoBehaviour {
 	 */
 	private string[,] CSVLoad(TextAsset csvtext){
 
-		string[,] stResult = SplitCsvGrid( csvtext.text );
-        return stResult;
+		return SplitCsvGrid( csvtext.text );
 	 }
 	 
 	// 対象文字列を行と列に分割する
