@@ -1,6 +1,4 @@
 // The jobs all stages share, each shown once on stages 1 to 3.
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 

@@ -1,12 +1,8 @@
-using System;
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stage03Tests
 {
-
 	[Fact]
 	public void OneHalfAloneNeitherCombinesNorOpensTheExit()
 	{

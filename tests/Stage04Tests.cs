@@ -3,7 +3,6 @@ using Xunit;
 
 public class Stage04Tests
 {
-
 	[Fact]
 	public void TheCurtainCountsOnlyTapsAfterTheLastOnesMotion()
 	{

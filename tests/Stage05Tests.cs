@@ -1,13 +1,8 @@
-using System;
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stage05Tests
 {
-
-
 	[Fact]
 	public void TheShelvesOpenOnlyWhenBothDialsAreRightAsATopZoomCloses()
 	{

@@ -1,11 +1,8 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stage06Tests
 {
-
-
 	[Fact]
 	public void AWrongCodeKeepsTheDevilShelfShutAndItsDigitsStay()
 	{

@@ -1,12 +1,9 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Stage09Tests
 {
-
 	[Fact]
 	public void TheCrystalIgnoresTapsWhileShowingAndResetsOnAWrongColour()
 	{
