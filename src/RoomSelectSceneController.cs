@@ -15,7 +15,7 @@ public class RoomSelectSceneController : MonoBehaviour {
 	private int pageViewRoomNum = 10;	//一ページ当たりの表示数を１０とします
 
 	private int tmpClearStageNum;
-	private GameObject resObj1;
+	private GameObject openButtonObj;
 	private GameObject lockObj1;
 	private GameObject lockObj2;
 	private GameObject lockObj3;
@@ -86,7 +86,7 @@ public class RoomSelectSceneController : MonoBehaviour {
 					// 解放フラグを立てる
 					blockOpenFlg = true;
 					// 作ると場所に配置しておねえやつ
-					resObj1 = (GameObject)Instantiate(buttonPrefabs, transform.position, transform.rotation);// (かたち(プレハブ),位置,回転)
+					openButtonObj = (GameObject)Instantiate(buttonPrefabs, transform.position, transform.rotation);// (かたち(プレハブ),位置,回転)
 					
 				} else {
 					blockOpenFlg = false;
@@ -255,22 +255,22 @@ public class RoomSelectSceneController : MonoBehaviour {
 					switch (intScrolPageNumber) {
 					case 1:
 						// 親を指定する
-						resObj1.transform.parent = ScrolItemGrid1.transform;
+						openButtonObj.transform.parent = ScrolItemGrid1.transform;
 						break;
 					}
 					// 親を基準にイチを決める
-					resObj1.transform.localPosition = new Vector3(
+					openButtonObj.transform.localPosition = new Vector3(
 						fltLocalPositionX,
 						(-115f * (fltPositionY - 1.0f)) - 10, 
 						0f);
 					// 大きさを調整する
-					resObj1.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+					openButtonObj.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 					// 部屋番号の画像を設定する
-					UISprite roomSprite = resObj1.GetComponent<UISprite>();
+					UISprite roomSprite = openButtonObj.GetComponent<UISprite>();
 					// Sprite name uses two digits, e.g. room 7 gives "StageSelect_07".
 					roomSprite.spriteName = "StageSelect_" + intRoomNum.ToString("00");
 					// 移動先の部屋番号を設定する
-					BtnRoomMoveController roomMoveController = resObj1.GetComponent<BtnRoomMoveController>();
+					BtnRoomMoveController roomMoveController = openButtonObj.GetComponent<BtnRoomMoveController>();
 					// Stage number is the slot index, not the room number, so pages past the first
 					// would send to stages 1 to 10 again.
 					roomMoveController.stageNum = i;
@@ -309,10 +309,10 @@ public class RoomSelectSceneController : MonoBehaviour {
 		lockObj9 = null;
 		lockObj10 = null;
 
-		// Only the last open button is kept in resObj1, so only that one is destroyed here; the
+		// Only the last open button is kept in openButtonObj, so only that one is destroyed here; the
 		// rest go with the scene load.
-		Destroy(resObj1);
-		resObj1 = null;
+		Destroy(openButtonObj);
+		openButtonObj = null;
 		Resources.UnloadUnusedAssets();
 		Application.LoadLevel ("TopScene");
 	}

@@ -789,7 +789,7 @@ public class TalkingFrameManager : MonoBehaviour {
 
 
 
-	public void callTalkObj(string target, int targetNo, string callObj) {
+	public void callTalkObj(string target, int targetNo, string size) {
         if( targetNo == 1 ) {
           // Destroying the person leaves goHandGerda pointing at a dead object. Clearing the
           // reference makes baseChangeHand build a new hand.
@@ -799,7 +799,7 @@ public class TalkingFrameManager : MonoBehaviour {
             goHandGerda = null;
           }
 
-          goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Teacher" + callObj, typeof(GameObject));
+          goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Teacher" + size, typeof(GameObject));
           goTalkPerson1 = (GameObject)Instantiate( goLoadPrefab, transform.position, transform.rotation );
           uisTalkPerson1 = (UISprite)goTalkPerson1.GetComponent("UISprite");
           gameManagerObj.ajustInstantiateObj( goTalkPerson1, goUIPanel, new Vector3( 0,0,0 ) );
@@ -809,7 +809,7 @@ public class TalkingFrameManager : MonoBehaviour {
           goFaceDefalut1 = goTalkPerson1.transform.FindChild("FaceDefalut").gameObject;
           uisFaceDefalut1 = (UISprite)goFaceDefalut1.GetComponent("UISprite");
 	      // 素材を指定するところ
-	      if(callObj == "Small") {
+	      if(size == "Small") {
               uisTalkPerson1.spriteName = "TextChara_" + target;				
               uisFaceDefalut1.spriteName = "TextChara_"+ target + "_default";
           } else {
@@ -823,7 +823,7 @@ public class TalkingFrameManager : MonoBehaviour {
           // The eye prefab is named "Eye" + speaker + mode, for example "EyeNicsSmall" in solo
           // mode. Every speaker needs one for each mode, because Instantiate throws when
           // Resources.Load finds nothing.
-          goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Eye" + target + callObj, typeof(GameObject));
+          goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Eye" + target + size, typeof(GameObject));
           goEye1 = (GameObject)Instantiate(  goLoadPrefab, transform.position, Quaternion.Euler(Vector3.zero) );
           gameManagerObj.ajustInstantiateObj( goEye1, goUIPanel, new Vector3( 0,0,0 ) );
           uisaEye1 = (UISpriteAnimation)goEye1.GetComponent("UISpriteAnimation");
@@ -878,7 +878,7 @@ public class TalkingFrameManager : MonoBehaviour {
             Destroy(goHandQueen);
             goHandQueen = null;
           }
-          goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Teacher" + callObj, typeof(GameObject));
+          goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Teacher" + size, typeof(GameObject));
           goTalkPerson2 = (GameObject)Instantiate( goLoadPrefab, transform.position, transform.rotation );
           uisTalkPerson2 = (UISprite)goTalkPerson2.GetComponent("UISprite");
           gameManagerObj.ajustInstantiateObj( goTalkPerson2, goUIPanel , new Vector3( 0,0,0 ) );
@@ -887,7 +887,7 @@ public class TalkingFrameManager : MonoBehaviour {
           goFaceDefalut2 = goTalkPerson2.transform.FindChild("FaceDefalut").gameObject;
           uisFaceDefalut2 = (UISprite)goFaceDefalut2.GetComponent("UISprite");
           // 素材を指定するところ
-          if(callObj == "Small") {
+          if(size == "Small") {
               uisTalkPerson2.spriteName = "TextChara_" + target;				
               uisFaceDefalut2.spriteName = "TextChara_"+ target + "_default";
           } else {
@@ -927,7 +927,7 @@ public class TalkingFrameManager : MonoBehaviour {
             Destroy(goEye2);
             goEye2 = null;
           }
-		  goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Eye" + target + callObj, typeof(GameObject));
+		  goLoadPrefab = (GameObject)Resources.Load("Prefabs/GameSecne/Chara/Eye" + target + size, typeof(GameObject));
           goEye2 = (GameObject)Instantiate( goLoadPrefab, transform.position, Quaternion.Euler(Vector3.zero) );
           gameManagerObj.ajustInstantiateObj( goEye2, goTalkPerson2, new Vector3( 0,0,0 ) );
           uisaEye2 = (UISpriteAnimation)goEye2.GetComponent("UISpriteAnimation");
